@@ -1,0 +1,139 @@
+using System;
+using brirelia;
+using System.Runtime.InteropServices;
+
+namespace brirelia.com
+{
+    /// <summary>
+    /// COM wrapper over the native closed trades table. The base Table receives the same native
+    /// object, and this typed copy serves the closed-trade-specific calls.
+    /// </summary>
+    [Guid("21486003-78D5-4ab2-AEFE-7B258551A6B5")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComDefaultInterface(typeof(brirelia.com.IClosedTradeTable))]
+    [ComVisible(true)]
+    public class ClosedTradeTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IClosedTradeTable
+    {
+        private brirelia.O2GClosedTradesTable mNetObj;
+        private brirelia.com.Session mSession;
+
+        /// <summary>
+        /// columnNames and columnValues arrive as COM arrays and are converted to managed arrays
+        /// before the native search.
+        /// </summary>
+        public bool getNextRowByMultiColumnValues(System.Int32 columnCount, System.Object columnNames, System.Object columnValues, brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
+		{
+			// iteratorObj must be this library's TableIterator. Any other ITableIterator
+			// implementation throws InvalidCastException, and null throws NullReferenceException.
+			brirelia.O2GTableIterator iteratorObj2 = ((com.TableIterator) iteratorObj).NativeObject;
+			// Must start as null because the native search takes it by ref, which needs an
+			// assigned value.
+			brirelia.O2GClosedTradeTableRow rowObj2 = null;
+			// rowObj stays null unless the native search yields a row, so a COM client gets no row
+			// object when nothing matches.
+			rowObj = null;
+			string[] columnNames2 = com.Utils.LoadComObjectIntoStringArray(columnNames);
+			System.Object[] columnValues2 = com.Utils.LoadComObjectIntoObjectArray(columnValues);
+			bool var = mNetObj.getNextRowByMultiColumnValues(columnNames2, columnValues2, iteratorObj2, ref rowObj2);
+			if (rowObj2 != null) 
+            {
+				rowObj = new com.ClosedTradeTableRow(rowObj2, mSession);
+			}
+			return (var);
+		}
+        
+        public bool getNextRowByColumnValues(System.String columnName, System.Object columnValues, brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
+		{
+			brirelia.O2GTableIterator iteratorObj2 = ((com.TableIterator) iteratorObj).NativeObject;
+			brirelia.O2GClosedTradeTableRow rowObj2 = null;
+			rowObj = null;
+			System.Object[] columnValues2 = com.Utils.LoadComObjectIntoObjectArray(columnValues);
+			bool var = mNetObj.getNextRowByColumnValues(columnName, columnValues2, iteratorObj2, ref rowObj2);
+			if (rowObj2 != null) 
+            {
+				rowObj = new com.ClosedTradeTableRow(rowObj2, mSession);
+			}
+			return (var);
+		}
+
+        
+
+
+
+
+
+        /// <summary>
+        /// Session is kept so that every row wrapper handed out shares it.
+        /// </summary>
+        internal ClosedTradeTable(brirelia.O2GClosedTradesTable netObj, brirelia.com.Session session) : base(netObj, session)
+        {
+            mSession = session;
+            mNetObj = netObj;
+        }
+
+        // IWrapperBase implementation
+        object brirelia.com.IWrapperBase.NativeObj
+        {
+            get
+            {
+                return (mNetObj);
+            }
+        }
+
+        internal brirelia.O2GClosedTradesTable NativeObject
+        {
+            get
+            {
+                return (mNetObj);
+            }
+        }
+
+        
+
+        // brirelia.com.IClosedTradeTable implementation
+        public brirelia.com.IClosedTradeTableRow getRow(System.Int32 index)
+        {
+           brirelia.com.IClosedTradeTableRow return_val;
+           return_val = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(
+            mNetObj.getRow(index), mSession)));
+           return (return_val);
+        }
+        /// <summary>
+        /// The iterator is passed through to the native call, so reuse the same one to continue
+        /// from the previous position.
+        /// </summary>
+        public bool getNextRow(brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
+        {
+           brirelia.O2GTableIterator iteratorObj_ = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
+           brirelia.O2GClosedTradeTableRow rowObj2;
+           bool bool_val;
+           bool_val = mNetObj.getNextRow(
+            iteratorObj_, out rowObj2);
+           rowObj = new brirelia.com.ClosedTradeTableRow(rowObj2, mSession);
+           return (bool_val);
+        }
+        public bool findRow(System.String id, out brirelia.com.IClosedTradeTableRow rowObj)
+        {
+           brirelia.O2GClosedTradeTableRow rowObj2;
+           bool bool_val;
+           bool_val = mNetObj.findRow(id, out rowObj2);
+           rowObj = new brirelia.com.ClosedTradeTableRow(rowObj2, mSession);
+           return (bool_val);
+        }
+        /// <summary>
+        /// The variant value goes to the native search as is, without any conversion.
+        /// </summary>
+        public bool getNextRowByColumnValue(System.String columnID, System.Object columnValueAsVariant, brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
+        {
+           brirelia.O2GTableIterator iteratorObj_ = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
+           brirelia.O2GClosedTradeTableRow rowObj2;
+           bool bool_val;
+           bool_val = mNetObj.getNextRowByColumnValue(
+            columnID, 
+            columnValueAsVariant, 
+            iteratorObj_, out rowObj2);
+           rowObj = new brirelia.com.ClosedTradeTableRow(rowObj2, mSession);
+           return (bool_val);
+        }
+    }
+}

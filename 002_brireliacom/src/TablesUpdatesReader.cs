@@ -1,0 +1,104 @@
+namespace brirelia.com
+{
+using System;
+
+    
+    /// <summary>
+    /// Indexed reader over one batch of table changes; each index carries its own table and update
+    /// kind.
+    /// </summary>
+    internal class TablesUpdatesReader: brirelia.ITablesUpdatesReader , brirelia.IWrapperBase
+    {
+        private brirelia.O2GTablesUpdatesReader mNetObj;
+        
+        private brirelia.com.Session mSession;
+        
+        internal TablesUpdatesReader(brirelia.O2GTablesUpdatesReader netObj, brirelia.com.Session session)
+        {
+            this.mSession = session;
+            this.mNetObj = netObj;
+        }
+        
+        object brirelia.IWrapperBase.NativeObj
+        {
+            get
+            {
+                return mNetObj;
+            }
+        }
+        
+        internal brirelia.O2GTablesUpdatesReader NativeObject
+        {
+            get
+            {
+                return mNetObj;
+            }
+        }
+        
+        /// <summary>
+        /// Valid indexes run from 0 to Count minus 1.
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                return this.mNetObj.Count;
+            }
+        }
+        
+        public System.DateTime ServerTime
+        {
+            get
+            {
+                return this.mNetObj.ServerTime;
+            }
+        }
+        
+        /// <summary>
+        /// Read getUpdateTable first and call only the row getter for that table; other getters do
+        /// not fit that index.
+        /// </summary>
+        public  brirelia.TableUpdateType getUpdateType(int paramIndex)
+        {
+            return this.mNetObj.getUpdateType(paramIndex);
+        }
+        
+        public  brirelia.TableType getUpdateTable(int paramIndex)
+        {
+            return this.mNetObj.getUpdateTable(paramIndex);
+        }
+        
+        /// <summary>
+        /// Each row getter wraps a fresh native row with this session.
+        /// </summary>
+        public  brirelia.IOfferRow getOfferRow(int paramIndex)
+        {
+            return ((brirelia.IOfferRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferRow(this.mNetObj.getOfferRow(paramIndex), this.mSession))));
+        }
+        
+        public  brirelia.IAccountRow getAccountRow(int paramIndex)
+        {
+            return ((brirelia.IAccountRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountRow(this.mNetObj.getAccountRow(paramIndex), this.mSession))));
+        }
+        
+        public  brirelia.IOrderRow getOrderRow(int paramIndex)
+        {
+            return ((brirelia.IOrderRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OrderRow(this.mNetObj.getOrderRow(paramIndex), this.mSession))));
+        }
+        
+        public  brirelia.ITradeRow getTradeRow(int paramIndex)
+        {
+            return ((brirelia.ITradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.TradeRow(this.mNetObj.getTradeRow(paramIndex), this.mSession))));
+        }
+        
+        public  brirelia.IClosedTradeRow getClosedTradeRow(int paramIndex)
+        {
+            return ((brirelia.IClosedTradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeRow(this.mNetObj.getClosedTradeRow(paramIndex), this.mSession))));
+        }
+        
+        public  brirelia.IMessageRow getMessageRow(int paramIndex)
+        {
+            return ((brirelia.IMessageRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.MessageRow(this.mNetObj.getMessageRow(paramIndex), this.mSession))));
+        }
+    }
+}
