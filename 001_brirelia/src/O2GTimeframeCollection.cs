@@ -33,5 +33,6 @@ namespace brirelia
         /// Lookup by int throws when out of range.
         /// </summary>
         private List<O2GTimeframe> mList;
+        internal O2GTimeframeCollection(List<O2GTimeframe> list) { mList = list; }
     }
 }

@@ -20,6 +20,11 @@ namespace brirelia {
     {
         private List<O2GSessionDescriptor> mList;
 
+        internal O2GSessionDescriptorCollection(List<O2GSessionDescriptor> list)
+        {
+            mList = list;
+        }
+
         /** Returns the number of items in the collection
          **/
         public int Count { get { return mList.Count; } }
@@ -497,7 +502,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // Native cleanup here runs only on the finalizer path.
+                        // Native cleanup runs on the false path, which Dispose() and the finalizer take.
                         _Dispose();
                     }
                     finally
@@ -524,7 +529,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // This uses the same finalizer-only cleanup as the accounts table, and the
+                        // This uses the same false-path cleanup as the accounts table, and the
                         // base always runs via finally.
                         _Dispose();
                     }
@@ -551,7 +556,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // This uses the same finalizer-only cleanup as the accounts table, and the
+                        // This uses the same false-path cleanup as the accounts table, and the
                         // base always runs via finally.
                         _Dispose();
                     }

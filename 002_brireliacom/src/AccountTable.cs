@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.IAccountTable))]
     [ComVisible(true)]
-    public class AccountTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IAccountTable
+    public class AccountTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IAccountTable, brirelia.com.IWrapperBase
     {
         private brirelia.O2GAccountsTable mNetObj;
         private brirelia.com.Session mSession;

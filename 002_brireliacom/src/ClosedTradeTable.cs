@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.IClosedTradeTable))]
     [ComVisible(true)]
-    public class ClosedTradeTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IClosedTradeTable
+    public class ClosedTradeTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IClosedTradeTable, brirelia.com.IWrapperBase
     {
         private brirelia.O2GClosedTradesTable mNetObj;
         private brirelia.com.Session mSession;

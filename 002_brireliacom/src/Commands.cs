@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Fixed command names with no native backing object, so both native accessors return null.
     /// </summary>
-    internal class Commands: brirelia.ICommands , brirelia.IWrapperBase
+    internal class Commands: brirelia.com.ICommands , brirelia.com.IWrapperBase
     {
         private brirelia.com.Session mSession;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
         /// <summary>
         /// Null here means shared unwrapping code gets null for this wrapper, not a failure.
         /// </summary>
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.IConstants))]
     [ComVisible(true)]
-    public class Constants : IConstants
+    public class Constants : IConstants, IWrapperBase
     {
         /// <summary>
         /// Each group field stays null until its property is first read. From then on, every read

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Fixed key names with no native object behind them.
     /// </summary>
-    internal class KeyType: brirelia.IKeyType , brirelia.IWrapperBase
+    internal class KeyType: brirelia.com.IKeyType , brirelia.com.IWrapperBase
     {
         private brirelia.com.Session mSession;
         
@@ -12,7 +12,7 @@ namespace brirelia.com
             this.mSession = session;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Reader for the reply to the GetLastOrderUpdate command.
     /// </summary>
-    internal class LastOrderUpdateResponseReader: brirelia.ILastOrderUpdateResponseReader , brirelia.IWrapperBase
+    internal class LastOrderUpdateResponseReader: brirelia.com.ILastOrderUpdateResponseReader , brirelia.com.IWrapperBase
     {
         private brirelia.O2GLastOrderUpdateResponseReader mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -35,22 +35,22 @@ namespace brirelia.com
         /// A new row wrapper is built on every read, so compare row contents, not wrapper
         /// references.
         /// </summary>
-        public  brirelia.IOrderRow Order
+        public  brirelia.com.IOrderRow Order
         {
             get
             {
-                return ((brirelia.IOrderRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OrderRow(this.mNetObj.Order, this.mSession))));
+                return ((brirelia.com.IOrderRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OrderRow(this.mNetObj.Order, this.mSession))));
             }
         }
         
         /// <summary>
         /// Tells whether the order was inserted, updated or deleted.
         /// </summary>
-        public  brirelia.TableUpdateType UpdateType
+        public  brirelia.com.TableUpdateType UpdateType
         {
             get
             {
-                return this.mNetObj.UpdateType;
+                return (brirelia.com.TableUpdateType)this.mNetObj.UpdateType;
             }
         }
     }

@@ -33,7 +33,7 @@ namespace brirelia.com
         /// </summary>
         public Boolean isTableLoadedByDefault(TableType paramTable)
         {
-            return mNetObj.isTableLoadedByDefault(paramTable);
+            return mNetObj.isTableLoadedByDefault((brirelia.O2GTableType)paramTable);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace brirelia.com
         /// </summary>
         public IResponse getTableRefreshResponse(TableType paramTable)
         {
-            return (IResponse)Utils.CheckWrapperForNativeNull(new Response(mNetObj.getTableRefreshResponse(paramTable), mSession));
+            return (IResponse)Utils.CheckWrapperForNativeNull(new Response(mNetObj.getTableRefreshResponse((brirelia.O2GTableType)paramTable), mSession));
         }
 
         public IResponse getSystemPropertiesResponse()

@@ -7,7 +7,7 @@ using System;
     /// Indexed reader over price history; rows are either ticks or bars, never both in one
     /// response.
     /// </summary>
-    internal class MarketDataSnapshotResponseReader: brirelia.IMarketDataSnapshotResponseReader , brirelia.IWrapperBase
+    internal class MarketDataSnapshotResponseReader: brirelia.com.IMarketDataSnapshotResponseReader , brirelia.com.IWrapperBase
     {
         private brirelia.O2GMarketDataSnapshotResponseReader mNetObj;
         
@@ -19,7 +19,7 @@ using System;
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

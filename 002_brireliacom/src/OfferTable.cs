@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.IOfferTable))]
     [ComVisible(true)]
-    public class OfferTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IOfferTable
+    public class OfferTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IOfferTable, brirelia.com.IWrapperBase
     {
         private brirelia.O2GOffersTable mNetObj;
         private brirelia.com.Session mSession;

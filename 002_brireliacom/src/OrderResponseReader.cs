@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Reader for an order command response.
     /// </summary>
-    internal class OrderResponseReader: brirelia.IOrderResponseReader , brirelia.IWrapperBase
+    internal class OrderResponseReader: brirelia.com.IOrderResponseReader , brirelia.com.IWrapperBase
     {
         private brirelia.O2GOrderResponseReader mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

@@ -13,7 +13,7 @@ namespace brirelia.com
     [ComDefaultInterface(typeof(brirelia.com.IOrderTable))]
     [Guid("06CA1909-EAF0-4c15-A86C-701BEBF16E94")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class OrderTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IOrderTable
+    public class OrderTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.IOrderTable, brirelia.com.IWrapperBase
     {
         private brirelia.O2GOrdersTable mNetObj;
         private brirelia.com.Session mSession;

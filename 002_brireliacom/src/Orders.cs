@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Fixed order-type codes sent as strings; no native object, so the accessors return null.
     /// </summary>
-    internal class Orders: brirelia.IOrders , brirelia.IWrapperBase
+    internal class Orders: brirelia.com.IOrders , brirelia.com.IWrapperBase
     {
         private brirelia.com.Session mSession;
         
@@ -12,7 +12,7 @@ namespace brirelia.com
             this.mSession = session;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Fixed peg codes with no native object behind them.
     /// </summary>
-    internal class Peg: brirelia.IPeg , brirelia.IWrapperBase
+    internal class Peg: brirelia.com.IPeg , brirelia.com.IWrapperBase
     {
         private brirelia.com.Session mSession;
         
@@ -12,7 +12,7 @@ namespace brirelia.com
             this.mSession = session;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

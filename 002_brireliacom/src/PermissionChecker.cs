@@ -4,7 +4,7 @@ namespace brirelia.com
     /// Forwards every permission query to the native checker one to one, so results are whatever
     /// the native layer reports for the current session.
     /// </summary>
-    internal class PermissionChecker: brirelia.IPermissionChecker , brirelia.IWrapperBase
+    internal class PermissionChecker: brirelia.com.IPermissionChecker , brirelia.com.IWrapperBase
     {
         /// <summary>
         /// Set once in the constructor and never replaced; every call below goes through it, so a
@@ -27,7 +27,7 @@ namespace brirelia.com
         /// Explicit implementation exposes the native object as plain object, letting shared code
         /// unwrap any wrapper without knowing its concrete type.
         /// </summary>
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -51,187 +51,187 @@ namespace brirelia.com
         /// The instrument string is passed through unchecked; null or unknown names are left to the
         /// native checker.
         /// </summary>
-        public  brirelia.PermissionStatus canCreateMarketOpenOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateMarketOpenOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateMarketOpenOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateMarketOpenOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeMarketOpenOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeMarketOpenOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeMarketOpenOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeMarketOpenOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteMarketOpenOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteMarketOpenOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteMarketOpenOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteMarketOpenOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateMarketCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateMarketCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateMarketCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateMarketCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeMarketCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeMarketCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeMarketCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeMarketCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteMarketCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteMarketCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteMarketCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteMarketCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateEntryOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateEntryOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateEntryOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateEntryOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeEntryOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeEntryOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeEntryOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeEntryOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteEntryOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteEntryOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteEntryOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteEntryOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateStopLimitOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeStopLimitOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteStopLimitOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canRequestQuote(string paramInstrument)
+        public  brirelia.com.PermissionStatus canRequestQuote(string paramInstrument)
         {
-            return this.mNetObj.canRequestQuote(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canRequestQuote(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canAcceptQuote(string paramInstrument)
+        public  brirelia.com.PermissionStatus canAcceptQuote(string paramInstrument)
         {
-            return this.mNetObj.canAcceptQuote(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canAcceptQuote(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteQuote(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteQuote(string paramInstrument)
         {
-            return this.mNetObj.canDeleteQuote(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteQuote(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateOCO(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateOCO(string paramInstrument)
         {
-            return this.mNetObj.canCreateOCO(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateOCO(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateOTO(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateOTO(string paramInstrument)
         {
-            return this.mNetObj.canCreateOTO(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateOTO(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canJoinToNewContingencyGroup(string paramInstrument)
+        public  brirelia.com.PermissionStatus canJoinToNewContingencyGroup(string paramInstrument)
         {
-            return this.mNetObj.canJoinToNewContingencyGroup(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canJoinToNewContingencyGroup(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canJoinToExistingContingencyGroup(string paramInstrument)
+        public  brirelia.com.PermissionStatus canJoinToExistingContingencyGroup(string paramInstrument)
         {
-            return this.mNetObj.canJoinToExistingContingencyGroup(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canJoinToExistingContingencyGroup(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canRemoveFromContingencyGroup(string paramInstrument)
+        public  brirelia.com.PermissionStatus canRemoveFromContingencyGroup(string paramInstrument)
         {
-            return this.mNetObj.canRemoveFromContingencyGroup(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canRemoveFromContingencyGroup(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeOfferSubscription(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeOfferSubscription(string paramInstrument)
         {
-            return this.mNetObj.canChangeOfferSubscription(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeOfferSubscription(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateNetCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateNetCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateNetCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateNetCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeNetCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeNetCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeNetCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeNetCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteNetCloseOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteNetCloseOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteNetCloseOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteNetCloseOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canCreateNetStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canCreateNetStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canCreateNetStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canCreateNetStopLimitOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canChangeNetStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canChangeNetStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canChangeNetStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canChangeNetStopLimitOrder(paramInstrument);
         }
         
-        public  brirelia.PermissionStatus canDeleteNetStopLimitOrder(string paramInstrument)
+        public  brirelia.com.PermissionStatus canDeleteNetStopLimitOrder(string paramInstrument)
         {
-            return this.mNetObj.canDeleteNetStopLimitOrder(paramInstrument);
+            return (brirelia.com.PermissionStatus)this.mNetObj.canDeleteNetStopLimitOrder(paramInstrument);
         }
         
         /// <summary>
         /// Trailing-stop checks take no instrument, so the answer applies to the whole session, not
         /// to one symbol.
         /// </summary>
-        public  brirelia.PermissionStatus canUseDynamicTrailingForStop()
+        public  brirelia.com.PermissionStatus canUseDynamicTrailingForStop()
         {
-            return this.mNetObj.canUseDynamicTrailingForStop();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseDynamicTrailingForStop();
         }
         
-        public  brirelia.PermissionStatus canUseDynamicTrailingForLimit()
+        public  brirelia.com.PermissionStatus canUseDynamicTrailingForLimit()
         {
-            return this.mNetObj.canUseDynamicTrailingForLimit();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseDynamicTrailingForLimit();
         }
         
-        public  brirelia.PermissionStatus canUseDynamicTrailingForEntryStop()
+        public  brirelia.com.PermissionStatus canUseDynamicTrailingForEntryStop()
         {
-            return this.mNetObj.canUseDynamicTrailingForEntryStop();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseDynamicTrailingForEntryStop();
         }
         
-        public  brirelia.PermissionStatus canUseDynamicTrailingForEntryLimit()
+        public  brirelia.com.PermissionStatus canUseDynamicTrailingForEntryLimit()
         {
-            return this.mNetObj.canUseDynamicTrailingForEntryLimit();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseDynamicTrailingForEntryLimit();
         }
         
         /// <summary>
         /// Fluctuate trailing is a separate permission from dynamic trailing; checking one says
         /// nothing about the other.
         /// </summary>
-        public  brirelia.PermissionStatus canUseFluctuateTrailingForStop()
+        public  brirelia.com.PermissionStatus canUseFluctuateTrailingForStop()
         {
-            return this.mNetObj.canUseFluctuateTrailingForStop();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseFluctuateTrailingForStop();
         }
         
-        public  brirelia.PermissionStatus canUseFluctuateTrailingForLimit()
+        public  brirelia.com.PermissionStatus canUseFluctuateTrailingForLimit()
         {
-            return this.mNetObj.canUseFluctuateTrailingForLimit();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseFluctuateTrailingForLimit();
         }
         
-        public  brirelia.PermissionStatus canUseFluctuateTrailingForEntryStop()
+        public  brirelia.com.PermissionStatus canUseFluctuateTrailingForEntryStop()
         {
-            return this.mNetObj.canUseFluctuateTrailingForEntryStop();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseFluctuateTrailingForEntryStop();
         }
         
-        public  brirelia.PermissionStatus canUseFluctuateTrailingForEntryLimit()
+        public  brirelia.com.PermissionStatus canUseFluctuateTrailingForEntryLimit()
         {
-            return this.mNetObj.canUseFluctuateTrailingForEntryLimit();
+            return (brirelia.com.PermissionStatus)this.mNetObj.canUseFluctuateTrailingForEntryLimit();
         }
     }
 }

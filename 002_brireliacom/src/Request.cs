@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Wraps a native request; children expose the sub-requests of a grouped request.
     /// </summary>
-    internal class Request: brirelia.IRequest , brirelia.IWrapperBase
+    internal class Request: brirelia.com.IRequest , brirelia.com.IWrapperBase
     {
         private brirelia.O2GRequest mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -54,9 +54,9 @@ namespace brirelia.com
         /// Each call builds a new wrapper, so two calls for the same index give different wrapper
         /// objects over the same native child.
         /// </summary>
-        public  brirelia.IRequest getChildRequest(int index)
+        public  brirelia.com.IRequest getChildRequest(int index)
         {
-            return ((brirelia.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.getChildRequest(index), this.mSession))));
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.getChildRequest(index), this.mSession))));
         }
     }
 }

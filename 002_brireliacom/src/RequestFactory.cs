@@ -7,7 +7,7 @@ using System;
     /// Builds requests and value maps; every argument wrapper is cast back to its concrete class to
     /// reach the native object.
     /// </summary>
-    internal class RequestFactory: brirelia.IRequestFactory , brirelia.IWrapperBase
+    internal class RequestFactory: brirelia.com.IRequestFactory , brirelia.com.IWrapperBase
     {
         private brirelia.O2GRequestFactory mNetObj;
         
@@ -19,7 +19,7 @@ using System;
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -39,18 +39,18 @@ using System;
         /// The timeframe must be this layer's Timeframe; another ITimeframe implementation throws
         /// InvalidCastException at the cast.
         /// </summary>
-        public  brirelia.IRequest createMarketDataSnapshotRequestInstrument(string paramInstrument, brirelia.ITimeframe paramTimeframeObj, int paramMaxBars)
+        public  brirelia.com.IRequest createMarketDataSnapshotRequestInstrument(string paramInstrument, brirelia.com.ITimeframe paramTimeframeObj, int paramMaxBars)
         {
             brirelia.O2GTimeframe netTimeframeObj;
             netTimeframeObj = ((brirelia.com.Timeframe)(paramTimeframeObj)).NativeObject;
-            return ((brirelia.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createMarketDataSnapshotRequestInstrument(paramInstrument, netTimeframeObj, paramMaxBars), this.mSession))));
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createMarketDataSnapshotRequestInstrument(paramInstrument, netTimeframeObj, paramMaxBars), this.mSession))));
         }
         
         /// <summary>
         /// Fills the time range into a request from this factory in place and returns nothing, so
         /// any native failure shows only through getLastError.
         /// </summary>
-        public  void fillMarketDataSnapshotRequestTime(brirelia.IRequest paramRequestObj, System.DateTime paramDateFrom, System.DateTime paramDateTo, bool paramIsIncludeWeekends)
+        public  void fillMarketDataSnapshotRequestTime(brirelia.com.IRequest paramRequestObj, System.DateTime paramDateFrom, System.DateTime paramDateTo, bool paramIsIncludeWeekends)
         {
             brirelia.O2GRequest netRequestObj;
             netRequestObj = ((brirelia.com.Request)(paramRequestObj)).NativeObject;
@@ -60,27 +60,27 @@ using System;
         /// <summary>
         /// A new collection wrapper is made on every read; cache it if read in a loop.
         /// </summary>
-        public  brirelia.ITimeframeCollection Timeframes
+        public  brirelia.com.ITimeframeCollection Timeframes
         {
             get
             {
-                return ((brirelia.ITimeframeCollection)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.TimeframeCollection(this.mNetObj.Timeframes, this.mSession))));
+                return ((brirelia.com.ITimeframeCollection)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.TimeframeCollection(this.mNetObj.Timeframes, this.mSession))));
             }
         }
         
         /// <summary>
         /// The map must be this layer's ValueMap, usually one obtained from createValueMap.
         /// </summary>
-        public  brirelia.IRequest createOrderRequest(brirelia.IValueMap paramValueMapObj)
+        public  brirelia.com.IRequest createOrderRequest(brirelia.com.IValueMap paramValueMapObj)
         {
             brirelia.O2GValueMap netValuemapObj;
             netValuemapObj = ((brirelia.com.ValueMap)(paramValueMapObj)).NativeObject;
-            return ((brirelia.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createOrderRequest(netValuemapObj), this.mSession))));
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createOrderRequest(netValuemapObj), this.mSession))));
         }
         
-        public  brirelia.IValueMap createValueMap()
+        public  brirelia.com.IValueMap createValueMap()
         {
-            return ((brirelia.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.createValueMap(), this.mSession))));
+            return ((brirelia.com.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.createValueMap(), this.mSession))));
         }
         
         /// <summary>
@@ -104,17 +104,17 @@ using System;
             }
         }
         
-        public  brirelia.IRequest createRefreshTableRequest(brirelia.TableType paramTable)
+        public  brirelia.com.IRequest createRefreshTableRequest(brirelia.com.TableType paramTable)
         {
-            return ((brirelia.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createRefreshTableRequest(paramTable), this.mSession))));
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createRefreshTableRequest((brirelia.O2GTableType)paramTable), this.mSession))));
         }
         
         /// <summary>
         /// The account string goes through unchecked to limit the refresh to that account.
         /// </summary>
-        public  brirelia.IRequest createRefreshTableRequestByAccount(brirelia.TableType paramTable, string paramAccount)
+        public  brirelia.com.IRequest createRefreshTableRequestByAccount(brirelia.com.TableType paramTable, string paramAccount)
         {
-            return ((brirelia.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createRefreshTableRequestByAccount(paramTable, paramAccount), this.mSession))));
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createRefreshTableRequestByAccount((brirelia.O2GTableType)paramTable, paramAccount), this.mSession))));
         }
     }
 }

@@ -6,7 +6,7 @@ using System;
     /// <summary>
     /// Wraps a native response; its readers come from ResponseReaderFactory.
     /// </summary>
-    internal class Response: brirelia.IResponse , brirelia.IWrapperBase
+    internal class Response: brirelia.com.IResponse , brirelia.com.IWrapperBase
     {
         private brirelia.O2GResponse mNetObj;
         
@@ -18,7 +18,7 @@ using System;
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -50,11 +50,11 @@ using System;
         /// Use Type to pick the matching reader method; a reader of the wrong kind is the native
         /// layer's concern.
         /// </summary>
-        public  brirelia.ResponseType Type
+        public  brirelia.com.ResponseType Type
         {
             get
             {
-                return this.mNetObj.Type;
+                return (brirelia.com.ResponseType)this.mNetObj.Type;
             }
         }
     }

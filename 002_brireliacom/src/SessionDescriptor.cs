@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Describes one session choice offered when more than one is available at login.
     /// </summary>
-    internal class SessionDescriptor: brirelia.ISessionDescriptor , brirelia.IWrapperBase
+    internal class SessionDescriptor: brirelia.com.ISessionDescriptor , brirelia.com.IWrapperBase
     {
         private brirelia.O2GSessionDescriptor mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Read-only column description from the native table.
     /// </summary>
-    internal class TableColumn: brirelia.ITableColumn , brirelia.IWrapperBase
+    internal class TableColumn: brirelia.com.ITableColumn , brirelia.com.IWrapperBase
     {
         private brirelia.O2GTableColumn mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -45,11 +45,11 @@ namespace brirelia.com
         /// <summary>
         /// Gives the column's value type so callers can pick the matching read.
         /// </summary>
-        public  brirelia.TableColumnType ColumnType
+        public  brirelia.com.TableColumnType ColumnType
         {
             get
             {
-                return this.mNetObj.ColumnType;
+                return (brirelia.com.TableColumnType)this.mNetObj.ColumnType;
             }
         }
     }

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Iteration state lives in the native iterator; this wrapper only exposes reset.
     /// </summary>
-    internal class TableIterator: brirelia.ITableIterator , brirelia.IWrapperBase
+    internal class TableIterator: brirelia.com.ITableIterator , brirelia.com.IWrapperBase
     {
         private brirelia.O2GTableIterator mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {

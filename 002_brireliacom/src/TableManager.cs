@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.ITableManager))]
     [ComVisible(true)]
-    public class TableManager : ITableManager
+    public class TableManager : ITableManager, IWrapperBase
     {
         private brirelia.O2GTableManager mNetObj;
         private brirelia.com.Session mSession;

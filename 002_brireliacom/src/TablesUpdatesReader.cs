@@ -7,7 +7,7 @@ using System;
     /// Indexed reader over one batch of table changes; each index carries its own table and update
     /// kind.
     /// </summary>
-    internal class TablesUpdatesReader: brirelia.ITablesUpdatesReader , brirelia.IWrapperBase
+    internal class TablesUpdatesReader: brirelia.com.ITablesUpdatesReader , brirelia.com.IWrapperBase
     {
         private brirelia.O2GTablesUpdatesReader mNetObj;
         
@@ -19,7 +19,7 @@ using System;
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -58,47 +58,47 @@ using System;
         /// Read getUpdateTable first and call only the row getter for that table; other getters do
         /// not fit that index.
         /// </summary>
-        public  brirelia.TableUpdateType getUpdateType(int paramIndex)
+        public  brirelia.com.TableUpdateType getUpdateType(int paramIndex)
         {
-            return this.mNetObj.getUpdateType(paramIndex);
+            return (brirelia.com.TableUpdateType)this.mNetObj.getUpdateType(paramIndex);
         }
         
-        public  brirelia.TableType getUpdateTable(int paramIndex)
+        public  brirelia.com.TableType getUpdateTable(int paramIndex)
         {
-            return this.mNetObj.getUpdateTable(paramIndex);
+            return (brirelia.com.TableType)this.mNetObj.getUpdateTable(paramIndex);
         }
         
         /// <summary>
         /// Each row getter wraps a fresh native row with this session.
         /// </summary>
-        public  brirelia.IOfferRow getOfferRow(int paramIndex)
+        public  brirelia.com.IOfferRow getOfferRow(int paramIndex)
         {
-            return ((brirelia.IOfferRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferRow(this.mNetObj.getOfferRow(paramIndex), this.mSession))));
+            return ((brirelia.com.IOfferRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferRow(this.mNetObj.getOfferRow(paramIndex), this.mSession))));
         }
         
-        public  brirelia.IAccountRow getAccountRow(int paramIndex)
+        public  brirelia.com.IAccountRow getAccountRow(int paramIndex)
         {
-            return ((brirelia.IAccountRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountRow(this.mNetObj.getAccountRow(paramIndex), this.mSession))));
+            return ((brirelia.com.IAccountRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountRow(this.mNetObj.getAccountRow(paramIndex), this.mSession))));
         }
         
-        public  brirelia.IOrderRow getOrderRow(int paramIndex)
+        public  brirelia.com.IOrderRow getOrderRow(int paramIndex)
         {
-            return ((brirelia.IOrderRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OrderRow(this.mNetObj.getOrderRow(paramIndex), this.mSession))));
+            return ((brirelia.com.IOrderRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OrderRow(this.mNetObj.getOrderRow(paramIndex), this.mSession))));
         }
         
-        public  brirelia.ITradeRow getTradeRow(int paramIndex)
+        public  brirelia.com.ITradeRow getTradeRow(int paramIndex)
         {
-            return ((brirelia.ITradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.TradeRow(this.mNetObj.getTradeRow(paramIndex), this.mSession))));
+            return ((brirelia.com.ITradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.TradeRow(this.mNetObj.getTradeRow(paramIndex), this.mSession))));
         }
         
-        public  brirelia.IClosedTradeRow getClosedTradeRow(int paramIndex)
+        public  brirelia.com.IClosedTradeRow getClosedTradeRow(int paramIndex)
         {
-            return ((brirelia.IClosedTradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeRow(this.mNetObj.getClosedTradeRow(paramIndex), this.mSession))));
+            return ((brirelia.com.IClosedTradeRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeRow(this.mNetObj.getClosedTradeRow(paramIndex), this.mSession))));
         }
         
-        public  brirelia.IMessageRow getMessageRow(int paramIndex)
+        public  brirelia.com.IMessageRow getMessageRow(int paramIndex)
         {
-            return ((brirelia.IMessageRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.MessageRow(this.mNetObj.getMessageRow(paramIndex), this.mSession))));
+            return ((brirelia.com.IMessageRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.MessageRow(this.mNetObj.getMessageRow(paramIndex), this.mSession))));
         }
     }
 }

@@ -34,7 +34,7 @@ namespace brirelia.com
         /// </summary>
         public DateTime convert(DateTime paramDate, TimeConverterTimeZone paramFrom, TimeConverterTimeZone paramTo)
         {
-            return mNetObj.convert(paramDate, paramFrom, paramTo);
+            return mNetObj.convert(paramDate, (brirelia.O2GTimeConverterTimeZone)paramFrom, (brirelia.O2GTimeConverterTimeZone)paramTo);
         }        
     }
 }

@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Read-only view of a native timeframe, passed back to the factory to request price history.
     /// </summary>
-    internal class Timeframe: brirelia.ITimeframe , brirelia.IWrapperBase
+    internal class Timeframe: brirelia.com.ITimeframe , brirelia.com.IWrapperBase
     {
         private brirelia.O2GTimeframe mNetObj;
         
@@ -15,7 +15,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -31,11 +31,11 @@ namespace brirelia.com
             }
         }
         
-        public  brirelia.TimeframeUnit Unit
+        public  brirelia.com.TimeframeUnit Unit
         {
             get
             {
-                return this.mNetObj.Unit;
+                return (brirelia.com.TimeframeUnit)this.mNetObj.Unit;
             }
         }
         

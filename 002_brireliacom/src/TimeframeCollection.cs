@@ -6,7 +6,7 @@ namespace brirelia.com
     /// Internal wrapper over the native timeframe collection. Other code reaches it only through
     /// ITimeframeCollection.
     /// </summary>
-    internal class TimeframeCollection : ITimeframeCollection
+    internal class TimeframeCollection : ITimeframeCollection, IWrapperBase
     {
         private brirelia.O2GTimeframeCollection mNetObj;
         private com.Session mSession;

@@ -12,7 +12,7 @@ namespace brirelia.com
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(brirelia.com.ITradeTable))]
     [ComVisible(true)]
-    public class TradeTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.ITradeTable
+    public class TradeTable : brirelia.com.Table, brirelia.com.ITable, brirelia.com.ITradeTable, brirelia.com.IWrapperBase
     {
         private brirelia.O2GTradesTable mNetObj;
         private brirelia.com.Session mSession;

@@ -77,11 +77,11 @@ namespace brirelia.com
         }
 
         /// <summary>
-        /// MarketStatus is the native enum, passed through as is.
+        /// The native market status is cast to MarketStatus; both enums hold the same values.
         /// </summary>
         public MarketStatus getMarketStatus(String paramInstrument)
         {
-            return mNetObj.getMarketStatus(paramInstrument);
+            return (brirelia.com.MarketStatus)mNetObj.getMarketStatus(paramInstrument);
         }
 
         /// <summary>

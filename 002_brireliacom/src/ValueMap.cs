@@ -3,7 +3,7 @@ namespace brirelia.com
     /// <summary>
     /// Wraps a native value map, the parameter set used to build order requests.
     /// </summary>
-    internal class ValueMap: brirelia.IValueMap , brirelia.IWrapperBase
+    internal class ValueMap: brirelia.com.IValueMap , brirelia.com.IWrapperBase
     {
         private brirelia.O2GValueMap mNetObj;
         
@@ -19,7 +19,7 @@ namespace brirelia.com
             this.mNetObj = netObj;
         }
         
-        object brirelia.IWrapperBase.NativeObj
+        object brirelia.com.IWrapperBase.NativeObj
         {
             get
             {
@@ -35,37 +35,37 @@ namespace brirelia.com
             }
         }
         
-        public  void setString(brirelia.RequestParamsEnum paramName, string paramValue)
+        public  void setString(brirelia.com.RequestParamsEnum paramName, string paramValue)
         {
-            this.mNetObj.setString(paramName, paramValue);
+            this.mNetObj.setString((brirelia.O2GRequestParamsEnum)paramName, paramValue);
         }
         
         /// <summary>
         /// The cast to double is a no-op kept from the generated pattern; the value reaches the
         /// native setter unchanged.
         /// </summary>
-        public  void setDouble(brirelia.RequestParamsEnum paramName, double paramValue)
+        public  void setDouble(brirelia.com.RequestParamsEnum paramName, double paramValue)
         {
-            this.mNetObj.setDouble(paramName, ((double)(paramValue)));
+            this.mNetObj.setDouble((brirelia.O2GRequestParamsEnum)paramName, ((double)(paramValue)));
         }
         
-        public  void setInt(brirelia.RequestParamsEnum paramName, int paramValue)
+        public  void setInt(brirelia.com.RequestParamsEnum paramName, int paramValue)
         {
-            this.mNetObj.setInt(paramName, paramValue);
+            this.mNetObj.setInt((brirelia.O2GRequestParamsEnum)paramName, paramValue);
         }
         
-        public  void setBoolean(brirelia.RequestParamsEnum paramName, bool paramValue)
+        public  void setBoolean(brirelia.com.RequestParamsEnum paramName, bool paramValue)
         {
-            this.mNetObj.setBoolean(paramName, paramValue);
+            this.mNetObj.setBoolean((brirelia.O2GRequestParamsEnum)paramName, paramValue);
         }
         
         /// <summary>
         /// The clone gets a fresh wrapper sharing this session; a null native clone becomes
         /// whatever CheckWrapperForNativeNull returns for it.
         /// </summary>
-        public  brirelia.IValueMap clone()
+        public  brirelia.com.IValueMap clone()
         {
-            return ((brirelia.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.clone(), this.mSession))));
+            return ((brirelia.com.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.clone(), this.mSession))));
         }
         
         public  void clear()
@@ -84,16 +84,16 @@ namespace brirelia.com
         /// <summary>
         /// Index range is not checked here; out-of-range handling belongs to the native getChild.
         /// </summary>
-        public  brirelia.IValueMap getChild(int paramIndex)
+        public  brirelia.com.IValueMap getChild(int paramIndex)
         {
-            return ((brirelia.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.getChild(paramIndex), this.mSession))));
+            return ((brirelia.com.IValueMap)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ValueMap(this.mNetObj.getChild(paramIndex), this.mSession))));
         }
         
         /// <summary>
         /// The argument must be this class, not just any IValueMap; any other implementation throws
         /// InvalidCastException, and null throws NullReferenceException.
         /// </summary>
-        public  void appendChild(brirelia.IValueMap paramValueMapObj)
+        public  void appendChild(brirelia.com.IValueMap paramValueMapObj)
         {
             brirelia.O2GValueMap netValueMapObj;
             netValueMapObj = ((brirelia.com.ValueMap)(paramValueMapObj)).NativeObject;

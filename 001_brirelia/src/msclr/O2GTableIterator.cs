@@ -14,6 +14,10 @@ using System;
 public class O2GTableIterator : INativeObject {
     private unsafe IO2GTableIterator* mTableIterator;
 
+    public unsafe O2GTableIterator() {
+        mTableIterator = Module1.createIterator();
+    }
+
     protected virtual unsafe IntPtr getNativePointer() {
         IO2GTableIterator* ret = mTableIterator;
         if (ret != null) {
@@ -58,6 +62,10 @@ public class O2GTableIterator : INativeObject {
         if (!A_0) {
             ReleaseNative();
         }
+    }
+
+    ~O2GTableIterator() {
+        Dispose(false);
     }
 }
 }

@@ -1,0 +1,137 @@
+namespace brirelia
+{
+    using System;
+
+    /// <summary>
+    /// A closed trade row, as a table reader or a tables update gives it.
+    /// </summary>
+    public class O2GClosedTradeRow : O2GRow
+    {
+        private unsafe IO2GClosedTradeRow* mNative;
+
+        /// <summary>
+        /// Takes over the reference that the core handed out; the base row keeps its own.
+        /// </summary>
+        internal unsafe O2GClosedTradeRow(IO2GClosedTradeRow* native)
+            : base((IO2GRow*)Module1.addRef(native))
+        {
+            mNative = native;
+        }
+
+        public unsafe string TradeID
+        {
+            get { return (string)Module1.getValue(mNative, "TradeID"); }
+        }
+
+        public unsafe string AccountID
+        {
+            get { return (string)Module1.getValue(mNative, "AccountID"); }
+        }
+
+        public unsafe string AccountName
+        {
+            get { return (string)Module1.getValue(mNative, "AccountName"); }
+        }
+
+        public unsafe string OfferID
+        {
+            get { return (string)Module1.getValue(mNative, "OfferID"); }
+        }
+
+        public unsafe int Amount
+        {
+            get { return (int)Module1.getValue(mNative, "Amount"); }
+        }
+
+        public unsafe string BuySell
+        {
+            get { return (string)Module1.getValue(mNative, "BuySell"); }
+        }
+
+        public unsafe double OpenRate
+        {
+            get { return (double)Module1.getValue(mNative, "OpenRate"); }
+        }
+
+        public unsafe double CloseRate
+        {
+            get { return (double)Module1.getValue(mNative, "CloseRate"); }
+        }
+
+        public unsafe DateTime OpenTime
+        {
+            get { return DateTimeExtension.FromOADate((double)Module1.getValue(mNative, "OpenTime")); }
+        }
+
+        public unsafe DateTime CloseTime
+        {
+            get { return DateTimeExtension.FromOADate((double)Module1.getValue(mNative, "CloseTime")); }
+        }
+
+        public unsafe double GrossPL
+        {
+            get { return (double)Module1.getValue(mNative, "GrossPL"); }
+        }
+
+        public unsafe double Commission
+        {
+            get { return (double)Module1.getValue(mNative, "Commission"); }
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            if (mNative != null)
+            {
+                Module1.release(mNative);
+                mNative = null;
+            }
+        }
+
+        /// <summary>
+        /// Own reference first, then the base row's, both on the false path.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                try
+                {
+                    ReleaseNative();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// A closed trade row of the closed trades table, with its P/L in pips.
+    /// </summary>
+    public partial class O2GClosedTradeTableRow
+    {
+        /// <summary>
+        /// Takes over the reference that the core handed out; the base row keeps its own.
+        /// </summary>
+        internal unsafe O2GClosedTradeTableRow(IO2GClosedTradeTableRow* native)
+            : base((IO2GClosedTradeRow*)Module1.addRef(native))
+        {
+            mNative = native;
+        }
+
+        public unsafe double PL
+        {
+            get { return (double)Module1.getValue(mNative, "PL"); }
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            if (mNative != null)
+            {
+                Module1.release(mNative);
+                mNative = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+namespace brirelia
+{
+    using System;
+
+    /// <summary>
+    /// Reads the rows of a table response (GetOffers, GetAccounts, ... or a table refresh). Its
+    /// rows come back as plain rows (O2GOfferRow, ...).
+    /// </summary>
+    public class O2GGenericTableResponseReader : IDisposable
+    {
+        private unsafe IO2GGenericTableResponseReader* mNative;
+
+        /// <summary>
+        /// Takes over the reference that the core handed out.
+        /// </summary>
+        internal unsafe O2GGenericTableResponseReader(IO2GGenericTableResponseReader* native)
+        {
+            mNative = native;
+        }
+
+        public unsafe int Count
+        {
+            get { return Module1.getCount(mNative); }
+        }
+
+        public unsafe O2GTableType Type
+        {
+            get { return (O2GTableType)Module1.getType(mNative); }
+        }
+
+        public unsafe O2GTableColumnCollection Columns
+        {
+            get { return new O2GTableColumnCollection(mNative); }
+        }
+
+        public unsafe object getCell(int row, int column)
+        {
+            return O2GTable.readCell(mNative, row, column);
+        }
+
+        public unsafe bool isCellValid(int row, int column)
+        {
+            return Module1.isCellValid(mNative, row, column);
+        }
+
+        public unsafe O2GRow getGenericRow(int index)
+        {
+            return O2GRowFactory.Wrap((IO2GRow*)Module1.getRow(mNative, index), false);
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            if (mNative != null)
+            {
+                Module1.release(mNative);
+                mNative = null;
+            }
+        }
+
+        /// <summary>
+        /// The typed readers release their own reference on the false path, then call this.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(false);
+            GC.SuppressFinalize(this);
+        }
+
+        ~O2GGenericTableResponseReader()
+        {
+            Dispose(false);
+        }
+    }
+}
