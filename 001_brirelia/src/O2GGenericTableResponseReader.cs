@@ -23,9 +23,31 @@ namespace brirelia
             get { return Module1.getCount(mNative); }
         }
 
+        /// <summary>
+        /// The table of the rows; the core gives the response's type, which names it.
+        /// </summary>
         public unsafe O2GTableType Type
         {
-            get { return (O2GTableType)Module1.getType(mNative); }
+            get
+            {
+                switch ((O2GResponseType)Module1.getType(mNative))
+                {
+                    case O2GResponseType.GetOffers:
+                        return O2GTableType.Offers;
+                    case O2GResponseType.GetAccounts:
+                        return O2GTableType.Accounts;
+                    case O2GResponseType.GetOrders:
+                        return O2GTableType.Orders;
+                    case O2GResponseType.GetTrades:
+                        return O2GTableType.Trades;
+                    case O2GResponseType.GetClosedTrades:
+                        return O2GTableType.ClosedTrades;
+                    case O2GResponseType.GetMessages:
+                        return O2GTableType.Messages;
+                    default:
+                        return O2GTableType.TableUnknown;
+                }
+            }
         }
 
         public unsafe O2GTableColumnCollection Columns

@@ -722,19 +722,19 @@ internal sealed class Server
     // ---- rules ----
 
     /// <summary>
-    /// -2 hidden for an unknown or disabled ("D") instrument; trailing checks from TRAILING_DYNAMIC /
-    /// TRAILING_FLUCTUATE ("Y"); the canCreate*/canChange* checks (but canChangeOfferSubscription) 0
-    /// when the market is closed or the offer is not tradable ("T"); else 1.
+    /// The trailing checks (no instrument) from TRAILING_DYNAMIC / TRAILING_FLUCTUATE ("Y"); -2 hidden
+    /// for an unknown or disabled ("D") instrument; the canCreate*/canChange* checks (but
+    /// canChangeOfferSubscription) 0 when the market is closed or the offer is not tradable ("T"); else 1.
     /// </summary>
     public int Permission(string check, string instrument)
     {
-        CoreRow offer = ByInstrument(instrument);
-        if (offer == null || offer.S("SubscriptionStatus") == "D")
-            return -2;
         if (check.StartsWith("canUseDynamicTrailing"))
             return Prop("TRAILING_DYNAMIC") == "Y" ? 1 : 0;
         if (check.StartsWith("canUseFluctuateTrailing"))
             return Prop("TRAILING_FLUCTUATE") == "Y" ? 1 : 0;
+        CoreRow offer = ByInstrument(instrument);
+        if (offer == null || offer.S("SubscriptionStatus") == "D")
+            return -2;
         bool trading = check.StartsWith("canCreate") || check.StartsWith("canChange") && check != "canChangeOfferSubscription";
         return trading && !(IsOpen(offer) && offer.S("SubscriptionStatus") == "T") ? 0 : 1;
     }

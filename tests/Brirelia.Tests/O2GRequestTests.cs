@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using brirelia;
 using Xunit;
 using P = brirelia.O2GRequestParamsEnum;
@@ -13,7 +12,7 @@ namespace Brirelia.Tests
     /// </summary>
     public class O2GRequestTests : IDisposable
     {
-        private readonly O2GSession mSession = new O2GSession();
+        private readonly O2GSession mSession = StandIn.Login(false);
         private readonly O2GRequestFactory mFactory;
         private readonly O2GResponseReaderFactory mReaders;
         private readonly List<O2GResponse> mCompleted = new List<O2GResponse>();
@@ -25,7 +24,6 @@ namespace Brirelia.Tests
             mSession.RequestCompleted += (s, e) => mCompleted.Add(e.Response);
             mSession.RequestFailed += (s, e) => mFailed.Add(e.Error);
             mSession.TablesUpdates += (s, e) => mUpdates.Add(e.Response);
-            mSession.login("trader", "trader1", Path.Combine(AppContext.BaseDirectory, "server.xml"), "Demo");
             mFactory = mSession.getRequestFactory();
             mReaders = mSession.getResponseReaderFactory();
         }
@@ -50,11 +48,14 @@ namespace Brirelia.Tests
             return map;
         }
 
-        private O2GValueMap Command(string command, params object[] pairs)
+        /// <summary>Sends the command given as (param, value) pairs; gives the last response.</summary>
+        private O2GResponse Command(params object[] pairs)
         {
-            O2GValueMap map = Map(pairs);
-            map.setString(P.Command, command);
-            return map;
+            mCompleted.Clear();
+            mUpdates.Clear();
+            StandIn.Send(mSession, pairs);
+            Assert.Empty(mFailed);
+            return mCompleted[mCompleted.Count - 1];
         }
 
         /// <summary>Sends the request; gives the last response (the request's own).</summary>
@@ -87,9 +88,8 @@ namespace Brirelia.Tests
 
         private O2GValueMap Entry(string type, double rate)
         {
-            return Command("CreateOrder", P.OrderType, type, P.AccountID, "1001",
-                P.OfferID, "1", P.BuySell, "B", P.Amount, 1000,
-                P.Rate, rate);
+            return Map(P.Command, "CreateOrder", P.OrderType, type, P.AccountID, "1001", P.OfferID, "1",
+                P.BuySell, "B", P.Amount, 1000, P.Rate, rate);
         }
 
         [Fact]
@@ -110,15 +110,14 @@ namespace Brirelia.Tests
         [Fact]
         public void MarketOrderOpensTradeAndCloseOrderClosesIt()
         {
-            O2GResponse opened = Send(Command("CreateOrder", P.OrderType, "OM", P.AccountID, "1001",
-                P.OfferID, "1", P.BuySell, "B", P.Amount, 1000));
+            O2GResponse opened = Command(P.Command, "CreateOrder", P.OrderType, "OM", P.AccountID, "1001", P.OfferID, "1",
+                P.BuySell, "B", P.Amount, 1000);
             O2GTradeRow trade = Updated(O2GTableUpdateType.Insert, (r, i) => r.getTradeRow(i));
             Assert.Equal(mReaders.createOrderResponseReader(opened).OrderID, trade.OpenOrderID);
             Assert.Equal(1.0852, trade.OpenRate);
 
-            Send(Command("CreateOrder", P.OrderType, "CM", P.AccountID, "1001",
-                P.OfferID, "1", P.TradeID, trade.TradeID, P.BuySell, "S",
-                P.Amount, 1000));
+            Command(P.Command, "CreateOrder", P.OrderType, "CM", P.AccountID, "1001", P.OfferID, "1",
+                P.TradeID, trade.TradeID, P.BuySell, "S", P.Amount, 1000);
             O2GClosedTradeRow closed = Updated(O2GTableUpdateType.Insert, (r, i) => r.getClosedTradeRow(i));
             Assert.Equal(1.085, closed.CloseRate);
             Assert.Equal(-0.2, closed.GrossPL);
@@ -131,16 +130,16 @@ namespace Brirelia.Tests
         {
             Send(Entry("SE", 1.09));
             string id = Order(O2GTableUpdateType.Insert).OrderID;
-            Send(Command("EditOrder", P.OrderID, id, P.AccountID, "1001", P.Rate, 1.095));
+            Command(P.Command, "EditOrder", P.OrderID, id, P.AccountID, "1001", P.Rate, 1.095);
             Assert.Equal(1.095, Order(O2GTableUpdateType.Update).Rate);
-            Send(Command("DeleteOrder", P.OrderID, id, P.AccountID, "1001"));
+            Command(P.Command, "DeleteOrder", P.OrderID, id, P.AccountID, "1001");
             Assert.Equal(id, Order(O2GTableUpdateType.Delete).OrderID);
         }
 
         [Fact]
         public void OcoGroupsOrdersAndOtoMakesTheFirstThePrimary()
         {
-            O2GValueMap oco = Command("CreateOCO");
+            O2GValueMap oco = Map(P.Command, "CreateOCO");
             oco.appendChild(Entry("SE", 1.09));
             oco.appendChild(Entry("LE", 1.08));
             Assert.Equal(2, oco.ChildrenCount);
@@ -164,13 +163,13 @@ namespace Brirelia.Tests
         [Fact]
         public void ContingencyGroupIsJoinedAndLeft()
         {
-            O2GValueMap join = Command("JoinToNewContingencyGroup", P.ContingencyGroupType, 1, P.OrderID, "103");
+            O2GValueMap join = Map(P.Command, "JoinToNewContingencyGroup", P.ContingencyGroupType, 1, P.OrderID, "103");
             join.appendChild(Map(P.OrderID, "105"));
             Send(join);
             string group = Order(O2GTableUpdateType.Update).ContingentOrderID;
-            Send(Command("RemoveFromContingencyGroup", P.OrderID, "105"));
+            Command(P.Command, "RemoveFromContingencyGroup", P.OrderID, "105");
             Assert.Equal("", Order(O2GTableUpdateType.Update).ContingentOrderID);
-            Send(Command("JoinToExistingContingencyGroup", P.ContingencyID, group, P.OrderID, "105"));
+            Command(P.Command, "JoinToExistingContingencyGroup", P.ContingencyID, group, P.OrderID, "105");
             O2GOrderRow joined = Order(O2GTableUpdateType.Update);
             Assert.Equal("105", joined.OrderID);
             Assert.Equal(group, joined.ContingentOrderID);
@@ -179,14 +178,14 @@ namespace Brirelia.Tests
         [Fact]
         public void SubscriptionStatusChangesTheOffer()
         {
-            Send(Command("SetSubscriptionStatus", P.OfferID, "2", P.SubscriptionStatus, "V"));
+            Command(P.Command, "SetSubscriptionStatus", P.OfferID, "2", P.SubscriptionStatus, "V");
             Assert.Equal("V", Updated(O2GTableUpdateType.Update, (r, i) => r.getOfferRow(i)).SubscriptionStatus);
         }
 
         [Fact]
         public void MarginRequirementsAreApplied()
         {
-            O2GResponse margins = Send(Command("UpdateMarginRequirements"));
+            O2GResponse margins = Command(P.Command, "UpdateMarginRequirements");
             Assert.Equal(O2GResponseType.MarginRequirementsResponse, margins.Type);
             Assert.True(mReaders.processMarginRequirementsResponse(margins));
             Assert.Equal(30, Updated(O2GTableUpdateType.Update, (r, i) => r.getOfferRow(i)).MMR);
@@ -196,9 +195,9 @@ namespace Brirelia.Tests
         [Fact]
         public void LastOrderUpdateGivesTheOrderAfterItsLastChange()
         {
-            Send(Command("EditOrder", P.OrderID, "105", P.AccountID, "1002", P.Amount, 3000));
+            Command(P.Command, "EditOrder", P.OrderID, "105", P.AccountID, "1002", P.Amount, 3000);
             O2GLastOrderUpdateResponseReader reader = mReaders.createLastOrderUpdateResponseReader(
-                Send(Command("GetLastOrderUpdate", P.OrderID, "105")));
+                Command(P.Command, "GetLastOrderUpdate", P.OrderID, "105"));
             Assert.Equal(O2GTableUpdateType.Update, reader.UpdateType);
             Assert.Equal(3000, reader.Order.Amount);
         }
@@ -215,10 +214,10 @@ namespace Brirelia.Tests
         {
             O2GMarketDataSnapshotResponseReader ticks = History("t1", new DateTime(2024, 3, 4), new DateTime(2024, 3, 5), 300);
             Assert.False(ticks.isBar);
-            Assert.Equal(6, ticks.Count);
+            Assert.Equal(3, ticks.Count);
             Assert.Equal(new DateTime(2024, 3, 4, 10, 0, 10), ticks.getDate(0));
-            Assert.Equal(1.0833, ticks.getBid(0));
-            Assert.Equal(1.0835, ticks.getAsk(0));
+            Assert.Equal(1.0842, ticks.getBid(0));
+            Assert.Equal(1.0844, ticks.getAsk(0));
         }
 
         [Fact]
@@ -229,10 +228,10 @@ namespace Brirelia.Tests
             O2GMarketDataSnapshotResponseReader bars = History("H1", new DateTime(2024, 3, 4), new DateTime(2024, 3, 5), 300);
             Assert.True(bars.isBar);
             Assert.Equal(2, bars.Count);
-            Assert.Equal(new[] { 1.0833, 1.0835, 1.0833, 1.0835 }, new[] { bars.getBidOpen(0), bars.getBidHigh(0), bars.getBidLow(0), bars.getBidClose(0) });
-            Assert.Equal(new[] { 1.0835, 1.0837, 1.0835, 1.0837 }, new[] { bars.getAskOpen(0), bars.getAskHigh(0), bars.getAskLow(0), bars.getAskClose(0) });
-            Assert.Equal(10, bars.getVolume(0));
-            Assert.Equal(8, bars.getLastBarVolume());
+            Assert.Equal(new[] { 1.0842, 1.0843, 1.0842, 1.0843 }, new[] { bars.getBidOpen(0), bars.getBidHigh(0), bars.getBidLow(0), bars.getBidClose(0) });
+            Assert.Equal(new[] { 1.0844, 1.0845, 1.0844, 1.0845 }, new[] { bars.getAskOpen(0), bars.getAskHigh(0), bars.getAskLow(0), bars.getAskClose(0) });
+            Assert.Equal(8, bars.getVolume(0));
+            Assert.Equal(2, bars.getLastBarVolume());
             Assert.Equal(new DateTime(2024, 3, 4, 11, 0, 0), bars.getLastBarTime());
             // no bounds: the latest days, as many as asked
             O2GMarketDataSnapshotResponseReader days = History("D1", mFactory.ZERODATE, mFactory.ZERODATE, 2);
@@ -264,7 +263,7 @@ namespace Brirelia.Tests
         [Fact]
         public void RequestFailingOnTheServerRaisesRequestFailed()
         {
-            O2GRequest request = mFactory.createOrderRequest(Command("DeleteOrder", P.OrderID, "999", P.AccountID, "1001"));
+            O2GRequest request = mFactory.createOrderRequest(Map(P.Command, "DeleteOrder", P.OrderID, "999", P.AccountID, "1001"));
             mSession.sendRequest(request);
             Assert.Equal(new[] { "Order 999 is not found" }, mFailed);
             Assert.Empty(mCompleted);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using brirelia;
@@ -14,12 +13,7 @@ namespace Brirelia.Tests
     /// </summary>
     public class O2GRulesTests : IDisposable
     {
-        private readonly O2GSession mSession = new O2GSession();
-
-        public O2GRulesTests()
-        {
-            mSession.login("trader", "trader1", Path.Combine(AppContext.BaseDirectory, "server.xml"), "Demo");
-        }
+        private readonly O2GSession mSession = StandIn.Login(false);
 
         public void Dispose()
         {
@@ -107,7 +101,7 @@ namespace Brirelia.Tests
                 Settings.getMinQuantity("EUR/USD", Account(mSession)), Settings.getMaxQuantity("EUR/USD", Account(mSession)) });
             using (O2GSession pro = new O2GSession())
             {
-                pro.login("pro", "pro2", Path.Combine(AppContext.BaseDirectory, "server.xml"), "Real");
+                pro.login(StandIn.ProUser, StandIn.ProPassword, StandIn.ServerXml, StandIn.ProConnection);
                 pro.setTradingSession("R1", "");
                 O2GTradingSettingsProvider settings = pro.getLoginRules().getTradingSettingsProvider();
                 Assert.Equal(10000, settings.getMinQuantity("EUR/USD", Account(pro)));

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using brirelia;
+using Xunit;
+
+namespace Brirelia.Tests
+{
+    /// <summary>
+    /// The stand-in server (stubs/NativeCore/server.xml, copied beside the tests) and its users, a
+    /// logged-in session, and order commands sent through the O2G layer. Each session gets its own
+    /// copy of the server's data, so tests don't see each other's orders.
+    /// </summary>
+    internal static class StandIn
+    {
+        public static readonly string ServerXml = Path.Combine(AppContext.BaseDirectory, "server.xml");
+
+        /// <summary>One trading session (D1); accounts 1001 and 1002.</summary>
+        public const string User = "trader", Password = "trader1", Connection = "Demo";
+
+        /// <summary>Two trading sessions: R1 (account 2001) and R2 (account 2002, PIN 1234).</summary>
+        public const string ProUser = "pro", ProPassword = "pro2", ProConnection = "Real";
+
+        /// <summary>
+        /// A session of User, connected, with its tables loaded when tableManager is true.
+        /// </summary>
+        public static O2GSession Login(bool tableManager = true)
+        {
+            O2GSession session = new O2GSession();
+            if (tableManager)
+                session.useTableManager(O2GTableManagerMode.Yes);
+            session.login(User, Password, ServerXml, Connection);
+            Assert.Equal(O2GSessionStatusCode.Connected, session.getSessionStatus());
+            return session;
+        }
+
+        public static O2GTable Table(O2GSession session, O2GTableType type)
+        {
+            return session.getTableManager().getTable(type);
+        }
+
+        /// <summary>
+        /// Sends an order command: pairs of parameter and value (string, int, double or bool).
+        /// Returns the request (its RequestID), or fails when the value map is not a valid command.
+        /// </summary>
+        public static O2GRequest Send(O2GSession session, params object[] parametersAndValues)
+        {
+            O2GRequestFactory factory = session.getRequestFactory();
+            O2GValueMap map = factory.createValueMap();
+            for (int i = 0; i < parametersAndValues.Length; i += 2)
+            {
+                O2GRequestParamsEnum p = (O2GRequestParamsEnum)parametersAndValues[i];
+                object v = parametersAndValues[i + 1];
+                if (v is int)
+                    map.setInt(p, (int)v);
+                else if (v is double)
+                    map.setDouble(p, (double)v);
+                else if (v is bool)
+                    map.setBoolean(p, (bool)v);
+                else
+                    map.setString(p, (string)v);
+            }
+            O2GRequest request = factory.createOrderRequest(map);
+            Assert.True(request != null, factory.getLastError());
+            session.sendRequest(request);
+            return request;
+        }
+    }
+}
