@@ -139,8 +139,6 @@ public static unsafe partial class Module1
 
     /// <summary>Table type of a table or row; response type of a response (so of a reader too: a reader is its response).</summary>
     public static int getType(void* obj) { return Obj(obj).Type; }
-    /// <summary>Table type of a table, row or table reader (a reader's getType is its response type).</summary>
-    public static int getTableType(void* obj) { Schema s = SchemaOf(obj); return s == null ? -1 : s.TableType; }
     /// <summary>Rows of a table or reader, updates of an updates reader, bars or ticks of a snapshot, children of a list, value map or request.</summary>
     public static int getCount(void* obj) { return Obj(obj).Count; }
     public static void* getRow(void* obj, int index) { return Refs.New(Obj(obj).Row(index)); }

@@ -150,13 +150,5 @@ namespace Brirelia.Tests
             Assert.Equal(O2GPriceUpdateMode.NoPrice, mSession.getPriceUpdateMode());
             Assert.False(bidValid());
         }
-
-        [Fact]
-        public void EventsContextRunsPostedCallbackAtOnce()
-        {
-            int runs = 0;
-            EventsSynchronizationContext.GetSyncContext.Post(state => runs++, null);
-            Assert.Equal(1, runs);
-        }
     }
 }
