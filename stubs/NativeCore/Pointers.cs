@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 public struct IO2GSession { }
 public struct IO2GSessionDescriptor { }
-public struct IO2GSessionDescriptorCollection { }
 public struct IO2GTableManager { }
 public struct IO2GTable { }
 public struct IO2GAccountsTable { }
@@ -14,8 +13,6 @@ public struct IO2GOrdersTable { }
 public struct IO2GTradesTable { }
 public struct IO2GClosedTradesTable { }
 public struct IO2GMessagesTable { }
-public struct IO2GSummaryTable { }
-public struct IO2GTableColumn { }
 public struct IO2GRow { }
 public struct IO2GAccountRow { }
 public struct IO2GAccountTableRow { }
@@ -34,8 +31,6 @@ public struct IO2GSummaryTableRow { }
 public struct IO2GResponse { }
 public struct IO2GRequest { }
 public struct IO2GValueMap { }
-public struct IO2GRequestFactory { }
-public struct IO2GResponseReaderFactory { }
 public struct IO2GGenericTableResponseReader { }
 public struct IO2GAccountsTableResponseReader { }
 public struct IO2GOffersTableResponseReader { }
@@ -46,19 +41,8 @@ public struct IO2GMessagesTableResponseReader { }
 public struct IO2GTablesUpdatesReader { }
 public struct IO2GOrderResponseReader { }
 public struct IO2GLastOrderUpdateResponseReader { }
-public struct IO2GSystemPropertiesReader { }
 public struct IO2GMarketDataSnapshotResponseReader { }
 public struct IO2GTimeframe { }
-public struct IO2GTimeframeCollection { }
-public struct IO2GLoginRules { }
-public struct IO2GPermissionChecker { }
-public struct IO2GTradingSettingsProvider { }
-public struct IO2GTimeConverter { }
-public struct IO2GCommissionsProvider { }
-public struct IO2GAllEventQueue { }
-public struct IO2GAllEventQueueItem { }
-public struct NativeAllEventQueueListener { }
-public struct NativeO2GCommissionProviderListener { }
 
 /// <summary>
 /// A table iterator is a plain 40-byte block: its position and room the native core keeps.
