@@ -90,15 +90,6 @@ namespace brirelia
         NoPrice = 1
     }
 
-    public enum O2GCommissionStatus
-    {
-        CommissionStatusDisabled = 0,
-        CommissionStatusLoading = 1,
-        CommissionStatusReady = 2,
-        CommissionStatusFailToLoad = 3,
-        CommissionStatusUnknown = 4
-    }
-
     public enum O2GCommissionStage
     {
         CommissionStageOpen = 0,

@@ -33,7 +33,10 @@ namespace brirelia
 
         public unsafe O2GResponse getSystemPropertiesResponse()
         {
-            return new O2GResponse((IO2GResponse*)Module1.getSystemPropertiesResponse(mNative));
+            void* response = Module1.getSystemPropertiesResponse(mNative);
+            if (response == null)
+                return null;
+            return new O2GResponse((IO2GResponse*)response);
         }
 
         public unsafe O2GPermissionChecker getPermissionChecker()

@@ -52,7 +52,7 @@ namespace brirelia
 
         public unsafe void fillMarketDataSnapshotRequestTime(O2GRequest request, DateTime dateFrom, DateTime dateTo, bool isIncludeWeekends)
         {
-            Module1.fillMarketDataSnapshotRequestTime(request.Raw, dateFrom.ToOADate(), dateTo.ToOADate(), isIncludeWeekends);
+            Module1.fillMarketDataSnapshotRequestTime(request.Raw, DateTimeExtension.ToOADate(dateFrom), DateTimeExtension.ToOADate(dateTo), isIncludeWeekends);
         }
 
         public unsafe O2GTimeframeCollection Timeframes

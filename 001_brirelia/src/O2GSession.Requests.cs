@@ -40,7 +40,7 @@ namespace brirelia
 
         public unsafe string getReportURL(O2GAccountRow account, DateTime dateFrom, DateTime dateTo, string format, string reportType, string langID, int ansiCP)
         {
-            return Module1.getReportURL(Raw, (void*)((INativeObject)account).getNativePointer(), dateFrom.ToOADate(), dateTo.ToOADate(), format, reportType, langID, ansiCP);
+            return Module1.getReportURL(Raw, (void*)((INativeObject)account).getNativePointer(), DateTimeExtension.ToOADate(dateFrom), DateTimeExtension.ToOADate(dateTo), format, reportType, langID, ansiCP);
         }
 
         public unsafe O2GPriceUpdateMode getPriceUpdateMode()

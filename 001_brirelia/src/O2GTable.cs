@@ -127,6 +127,10 @@ namespace brirelia
         /// </summary>
         internal O2GRow nextRow(O2GTableIterator iterator, string columnID, object[] columnValues)
         {
+            if (columnValues.Length == 0)
+            {
+                return null;
+            }
             string[] columnIDs = new string[columnValues.Length];
             for (int i = 0; i < columnIDs.Length; i++)
             {
@@ -137,8 +141,7 @@ namespace brirelia
 
         /// <summary>
         /// The next row after the iterator whose cell in columnIDs[i] equals columnValues[i] (a
-        /// column named twice matches either value). Each value is first converted to its
-        /// column's type, so an int may search a double column and a bool goes as 1 or 0.
+        /// column named twice matches either value). The core reads each value by its column's type.
         /// </summary>
         internal unsafe O2GRow nextRow(O2GTableIterator iterator, string[] columnIDs, object[] columnValues)
         {
@@ -146,34 +149,12 @@ namespace brirelia
             IntPtr[] pointers = new IntPtr[columnValues.Length];
             for (int i = 0; i < values.Length; i++)
             {
-                values[i] = Utils.ObjectToIntPtr.Convert(toColumnType(columnIDs[i], columnValues[i]));
+                values[i] = Utils.ObjectToIntPtr.Convert(columnValues[i]);
                 pointers[i] = values[i].Pointer;
             }
             void* row = Module1.getNextRow(mNative, iterator.Raw, columnIDs, pointers);
             GC.KeepAlive(values);
             return O2GRowFactory.Wrap((IO2GRow*)row, true);
-        }
-
-        private unsafe object toColumnType(string columnID, object value)
-        {
-            int column = Module1.findColumn(mNative, columnID);
-            if (column < 0)
-            {
-                return value;
-            }
-            switch ((O2GTableColumnType)Module1.getColumnType(mNative, column))
-            {
-                case O2GTableColumnType.Integer:
-                    return Convert.ToInt32(value);
-                case O2GTableColumnType.Double:
-                    return Convert.ToDouble(value);
-                case O2GTableColumnType.Date:
-                    return value is DateTime ? value : DateTimeExtension.FromOADate(Convert.ToDouble(value));
-                case O2GTableColumnType.Boolean:
-                    return Convert.ToBoolean(value) ? 1 : 0;
-                default:
-                    return Convert.ToString(value);
-            }
         }
 
         /// <summary>

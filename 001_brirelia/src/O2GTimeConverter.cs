@@ -19,7 +19,7 @@ namespace brirelia
 
         public unsafe DateTime convert(DateTime date, O2GTimeConverterTimeZone from, O2GTimeConverterTimeZone to)
         {
-            return DateTimeExtension.FromOADate(Module1.convertTime(mNative, date.ToOADate(), (int)from, (int)to));
+            return DateTimeExtension.FromOADate(Module1.convertTime(mNative, DateTimeExtension.ToOADate(date), (int)from, (int)to));
         }
 
         private unsafe void ReleaseNative()

@@ -24,6 +24,7 @@ namespace brirelia.com
         private O2GSession mNetObj;
         private ComListenerList mSessionStatusListeners = new ComListenerList();
         private ComListenerList mResponseListeners = new ComListenerList();
+        private TableManagerListener mTableManagerListener;
 
         public Session()
         {
@@ -225,13 +226,20 @@ namespace brirelia.com
         }
 
         /// <summary>
-        /// The listener, if any, hears the table manager's status from now on.
+        /// The listener, if any, hears the table manager's status from now on, in place of the one
+        /// given before.
         /// </summary>
         public void useTableManager(TableManagerMode paramMode, ITableManagerListener paramListenerObj)
         {
+            if (mTableManagerListener != null)
+            {
+                mTableManagerListener.Detach();
+                mTableManagerListener = null;
+            }
             if (paramListenerObj != null)
             {
-                new TableManagerListener(paramListenerObj, mNetObj, this).Attach();
+                mTableManagerListener = new TableManagerListener(paramListenerObj, mNetObj, this);
+                mTableManagerListener.Attach();
             }
             mNetObj.useTableManager((O2GTableManagerMode)paramMode);
         }

@@ -76,9 +76,9 @@ internal sealed class CoreSession : CoreObject
 
     public CoreList Descriptors()
     {
-        if (mUser == null)
-            return null;
         CoreList list = new CoreList();
+        if (mUser == null)
+            return list;
         foreach (XElement s in mUser.Elements("session"))
         {
             Named d = new Named();

@@ -166,19 +166,21 @@ public static unsafe partial class Module1
     /// <summary>
     /// The next row after the iterator's position whose cells match: for each distinct column named,
     /// the cell equals one of the values given for it (values from Utils.ObjectToIntPtr, read by the
-    /// column's type). No columns: any row. Moves the iterator; null at the end.
+    /// column's type). No columns: any row; an unknown column: none. Moves the iterator; null at the end.
     /// </summary>
     public static void* getNextRow(void* table, IO2GTableIterator* iterator, string[] columns, IntPtr[] values)
     {
         CoreObject t = Obj(table);
         Schema schema = SchemaOf(table);
         columns = columns ?? new string[0];
-        List<object> wanted = columns.Select((c, i) => ReadValue(values[i], schema.Find(c) < 0 ? 2 : schema.Types[schema.Find(c)])).ToList();
+        if (columns.Any(c => schema.Find(c) < 0))
+            return null;
+        List<object> wanted = columns.Select((c, i) => ReadValue(values[i], schema.Types[schema.Find(c)])).ToList();
         int count = t.Count;
         for (int i = iterator->Position + 1; i < count; i++)
         {
             CoreRow row = (CoreRow)t.Row(i);
-            if (columns.Distinct().All(c => schema.Find(c) >= 0 &&
+            if (columns.Distinct().All(c =>
                 columns.Select((name, k) => name == c && Equals(row.Get(schema.Find(c)), wanted[k])).Any(match => match)))
             {
                 iterator->Position = i;

@@ -11,14 +11,14 @@ namespace Brirelia.Tests
     /// </summary>
     static class Com
     {
-        public static readonly string Url = Path.Combine(AppContext.BaseDirectory, "server.xml");
+        public static readonly string Url = StandIn.ServerXml;
 
         public static Session Login(TableManagerMode mode = TableManagerMode.No)
         {
             Session session = new Session();
             session.useTableManager(mode, null);
             string error;
-            Assert.Equal(SessionStatusCode.Connected, session.loginSync("trader", "trader1", Url, "Demo", "", "", out error));
+            Assert.Equal(SessionStatusCode.Connected, session.loginSync(StandIn.User, StandIn.Password, Url, StandIn.Connection, "", "", out error));
             return session;
         }
 

@@ -37,25 +37,13 @@ namespace Brirelia.Tests
         /// <summary>A value map of (param, value) pairs, each set by the value's type.</summary>
         private O2GValueMap Map(params object[] pairs)
         {
-            O2GValueMap map = mFactory.createValueMap();
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                P p = (P)pairs[i];
-                if (pairs[i + 1] is int) map.setInt(p, (int)pairs[i + 1]);
-                else if (pairs[i + 1] is double) map.setDouble(p, (double)pairs[i + 1]);
-                else map.setString(p, (string)pairs[i + 1]);
-            }
-            return map;
+            return StandIn.Map(mFactory, pairs);
         }
 
         /// <summary>Sends the command given as (param, value) pairs; gives the last response.</summary>
         private O2GResponse Command(params object[] pairs)
         {
-            mCompleted.Clear();
-            mUpdates.Clear();
-            StandIn.Send(mSession, pairs);
-            Assert.Empty(mFailed);
-            return mCompleted[mCompleted.Count - 1];
+            return Send(Map(pairs));
         }
 
         /// <summary>Sends the request; gives the last response (the request's own).</summary>

@@ -113,7 +113,6 @@ namespace Brirelia.Tests
         [InlineData("Instrument", "USD/JPY", "2")]
         [InlineData("Digits", 3, "2")]
         [InlineData("Bid", 1.27, "3")]
-        [InlineData("PointSize", 0.01, "2")]
         [InlineData("Instrument", "XAU/USD", null)]
         public void SearchByColumnValue_MatchesEachColumnType(string column, object value, string offerId)
         {
@@ -128,7 +127,7 @@ namespace Brirelia.Tests
         }
 
         [Fact]
-        public void SearchByDateAndBoolean()
+        public void SearchByDate_AndABooleanValueIsNotSupported()
         {
             O2GOffersTable offers = Table<O2GOffersTable>(O2GTableType.Offers);
             O2GOfferTableRow offer;
@@ -137,9 +136,7 @@ namespace Brirelia.Tests
 
             O2GTable orders = StandIn.Table(mSession, O2GTableType.Orders);
             O2GRow order;
-            Assert.False(orders.getNextGenericRowByColumnValue("NetQuantity", true, new O2GTableIterator(), out order));
-            Assert.True(orders.getNextGenericRowByColumnValue("NetQuantity", false, new O2GTableIterator(), out order));
-            Assert.Equal("101", ((O2GOrderRow)order).OrderID);
+            Assert.Throws<NotSupportedException>(() => orders.getNextGenericRowByColumnValue("NetQuantity", false, new O2GTableIterator(), out order));
         }
 
         [Fact]

@@ -45,6 +45,17 @@ namespace Brirelia.Tests
         public static O2GRequest Send(O2GSession session, params object[] parametersAndValues)
         {
             O2GRequestFactory factory = session.getRequestFactory();
+            O2GRequest request = factory.createOrderRequest(Map(factory, parametersAndValues));
+            Assert.True(request != null, factory.getLastError());
+            session.sendRequest(request);
+            return request;
+        }
+
+        /// <summary>
+        /// A value map of pairs of parameter and value, each set by the value's type.
+        /// </summary>
+        public static O2GValueMap Map(O2GRequestFactory factory, params object[] parametersAndValues)
+        {
             O2GValueMap map = factory.createValueMap();
             for (int i = 0; i < parametersAndValues.Length; i += 2)
             {
@@ -59,10 +70,7 @@ namespace Brirelia.Tests
                 else
                     map.setString(p, (string)v);
             }
-            O2GRequest request = factory.createOrderRequest(map);
-            Assert.True(request != null, factory.getLastError());
-            session.sendRequest(request);
-            return request;
+            return map;
         }
     }
 }
