@@ -34,7 +34,7 @@ namespace brirelia
             mProperties = new ReadOnlyDictionary<string, string>(values);
         }
 
-        internal ReadOnlyDictionary<string, string> Properties
+        public IDictionary<string, string> Properties
         {
             get { return mProperties; }
         }

@@ -109,7 +109,7 @@ namespace brirelia.com
            bool bool_val;
            bool_val = mNetObj.getNextRow(
             iteratorObj_, out rowObj2);
-           rowObj = new brirelia.com.AccountTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IAccountTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountTableRow(rowObj2, mSession)));
            return (bool_val);
         }
         public bool findRow(System.String id, out brirelia.com.IAccountTableRow rowObj)
@@ -117,7 +117,7 @@ namespace brirelia.com
            brirelia.O2GAccountTableRow rowObj2;
            bool bool_val;
            bool_val = mNetObj.findRow(id, out rowObj2);
-           rowObj = new brirelia.com.AccountTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IAccountTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountTableRow(rowObj2, mSession)));
            return (bool_val);
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace brirelia.com
             columnID, 
             columnValueAsVariant, 
             iteratorObj_, out rowObj2);
-           rowObj = new brirelia.com.AccountTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IAccountTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.AccountTableRow(rowObj2, mSession)));
            return (bool_val);
         }
     }

@@ -110,7 +110,7 @@ namespace brirelia.com
            bool bool_val;
            bool_val = mNetObj.getNextRow(
             iteratorObj_, out rowObj2);
-           rowObj = new brirelia.com.OfferTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IOfferTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferTableRow(rowObj2, mSession)));
            return (bool_val);
         }
         public bool findRow(System.String id, out brirelia.com.IOfferTableRow rowObj)
@@ -118,7 +118,7 @@ namespace brirelia.com
            brirelia.O2GOfferTableRow rowObj2;
            bool bool_val;
            bool_val = mNetObj.findRow(id, out rowObj2);
-           rowObj = new brirelia.com.OfferTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IOfferTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferTableRow(rowObj2, mSession)));
            return (bool_val);
         }
         /// <summary>
@@ -133,7 +133,7 @@ namespace brirelia.com
             columnID, 
             columnValueAsVariant, 
             iteratorObj_, out rowObj2);
-           rowObj = new brirelia.com.OfferTableRow(rowObj2, mSession);
+           rowObj = (brirelia.com.IOfferTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.OfferTableRow(rowObj2, mSession)));
            return (bool_val);
         }
     }

@@ -95,6 +95,9 @@ namespace Brirelia.Tests
             IOfferTableRow offer;
             Assert.True(((IOfferTable)Table(session, TableType.Offers)).findRow("2", out offer));
             Assert.Equal(10.0, offer.PipCost, 6);
+            IAccountTableRow account;
+            Assert.False(((IAccountTable)Table(session, TableType.Accounts)).findRow("9999", out account));
+            Assert.Null(account);
             IOrderTable orders = (IOrderTable)Table(session, TableType.Orders);
             ITableIterator iterator = orders.CreateTableIterator();
             List<object> stops = new List<object>();
