@@ -18,41 +18,6 @@ namespace brirelia
             mNative = native;
         }
 
-        public unsafe string AccountID
-        {
-            get { return (string)Module1.getValue(mNative, "AccountID"); }
-        }
-
-        public unsafe string AccountName
-        {
-            get { return (string)Module1.getValue(mNative, "AccountName"); }
-        }
-
-        public unsafe string AccountKind
-        {
-            get { return (string)Module1.getValue(mNative, "AccountKind"); }
-        }
-
-        public unsafe double Balance
-        {
-            get { return (double)Module1.getValue(mNative, "Balance"); }
-        }
-
-        public unsafe double UsedMargin
-        {
-            get { return (double)Module1.getValue(mNative, "UsedMargin"); }
-        }
-
-        public unsafe int BaseUnitSize
-        {
-            get { return (int)Module1.getValue(mNative, "BaseUnitSize"); }
-        }
-
-        public unsafe string MarginCallFlag
-        {
-            get { return (string)Module1.getValue(mNative, "MarginCallFlag"); }
-        }
-
         private unsafe void ReleaseNative()
         {
             if (mNative != null)

@@ -92,41 +92,22 @@ namespace brirelia
 
     public enum O2GCommissionStage
     {
-        CommissionStageOpen = 0,
-        CommissionStageClose = 1,
-        CommissionStageUnknown = 2
     }
 
     public enum O2GCommissionUnitType
     {
-        CommissionUnitPerLot = 0,
-        CommissionUnitPerDeal = 1,
-        CommissionUnitUnknown = 2
     }
 
     public enum O2GChartSessionStatusCode
     {
-        Disconnected = 0,
-        Connecting = 1,
-        Connected = 2,
-        Reconnecting = 3,
-        Disconnecting = 4,
-        SessionLost = 5,
-        Unknown = 6
     }
 
     public enum O2GRolloverStatus
     {
-        RolloverStatusOutOfDate = 0,
-        RolloverStatusLoading = 1,
-        RolloverStatusReady = 2,
-        RolloverStatusUnknown = 3
     }
 
     public enum O2GUpdatesProcessStatus
     {
-        UpdatesProcessStarted = 0,
-        UpdatesProcessFinished = 1
     }
 
     /// <summary>

@@ -23,8 +23,8 @@ namespace brirelia
 
         public void Dispose()
         {
-            Dispose(false);
-            GC.SuppressFinalize(this);
+            // The reference is released on the finalizer path, so finalization stays on.
+            Dispose(true);
         }
 
         ~O2GMarketDataSnapshotResponseReaderImpl()

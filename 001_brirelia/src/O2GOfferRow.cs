@@ -18,56 +18,6 @@ namespace brirelia
             mNative = native;
         }
 
-        public unsafe string OfferID
-        {
-            get { return (string)Module1.getValue(mNative, "OfferID"); }
-        }
-
-        public unsafe string Instrument
-        {
-            get { return (string)Module1.getValue(mNative, "Instrument"); }
-        }
-
-        public unsafe double Bid
-        {
-            get { return (double)Module1.getValue(mNative, "Bid"); }
-        }
-
-        public unsafe double Ask
-        {
-            get { return (double)Module1.getValue(mNative, "Ask"); }
-        }
-
-        public unsafe int Digits
-        {
-            get { return (int)Module1.getValue(mNative, "Digits"); }
-        }
-
-        public unsafe double PointSize
-        {
-            get { return (double)Module1.getValue(mNative, "PointSize"); }
-        }
-
-        public unsafe string SubscriptionStatus
-        {
-            get { return (string)Module1.getValue(mNative, "SubscriptionStatus"); }
-        }
-
-        public unsafe string TradingStatus
-        {
-            get { return (string)Module1.getValue(mNative, "TradingStatus"); }
-        }
-
-        public unsafe DateTime Time
-        {
-            get { return DateTimeExtension.FromOADate((double)Module1.getValue(mNative, "Time")); }
-        }
-
-        public unsafe double MMR
-        {
-            get { return (double)Module1.getValue(mNative, "MMR"); }
-        }
-
         private unsafe void ReleaseNative()
         {
             if (mNative != null)

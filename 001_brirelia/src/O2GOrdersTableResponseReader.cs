@@ -10,8 +10,8 @@ namespace brirelia
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected override void Dispose(bool disposing)
 		{
-               // The native reader is released on the false path, which Dispose() and the
-               // finalizer take.
+               // The native reader is released only on the finalizer path, where disposing is
+               // false.
                if (!disposing)
                {
 				try

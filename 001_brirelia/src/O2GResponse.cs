@@ -5,7 +5,7 @@ namespace brirelia
     /// <summary>
     /// A response of the trading server to a request, or a tables update it sent by itself.
     /// </summary>
-    public class O2GResponse : INativeObject, IDisposable
+    public class O2GResponse : IDisposable
     {
         private unsafe IO2GResponse* mNative;
 
@@ -30,11 +30,6 @@ namespace brirelia
         public unsafe O2GResponseType Type
         {
             get { return (O2GResponseType)Module1.getType(mNative); }
-        }
-
-        unsafe IntPtr INativeObject.getNativePointer()
-        {
-            return (IntPtr)mNative;
         }
 
         private unsafe void ReleaseNative()

@@ -79,11 +79,6 @@ namespace brirelia
             return O2GRowFactory.Wrap((IO2GRow*)Module1.getRow(mNative, index), true);
         }
 
-        public unsafe O2GTableStatus getStatus()
-        {
-            return (O2GTableStatus)Module1.getStatus(mNative);
-        }
-
         public bool getNextGenericRow(O2GTableIterator iterator, out O2GRow row)
         {
             row = nextRow(iterator, new string[0], new object[0]);
@@ -217,8 +212,8 @@ namespace brirelia
 
         public void Dispose()
         {
-            Dispose(false);
-            GC.SuppressFinalize(this);
+            // The reference is released on the finalizer path, so finalization stays on.
+            Dispose(true);
         }
 
         ~O2GTable()

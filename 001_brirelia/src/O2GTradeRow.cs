@@ -18,61 +18,6 @@ namespace brirelia
             mNative = native;
         }
 
-        public unsafe string TradeID
-        {
-            get { return (string)Module1.getValue(mNative, "TradeID"); }
-        }
-
-        public unsafe string AccountID
-        {
-            get { return (string)Module1.getValue(mNative, "AccountID"); }
-        }
-
-        public unsafe string AccountName
-        {
-            get { return (string)Module1.getValue(mNative, "AccountName"); }
-        }
-
-        public unsafe string OfferID
-        {
-            get { return (string)Module1.getValue(mNative, "OfferID"); }
-        }
-
-        public unsafe int Amount
-        {
-            get { return (int)Module1.getValue(mNative, "Amount"); }
-        }
-
-        public unsafe string BuySell
-        {
-            get { return (string)Module1.getValue(mNative, "BuySell"); }
-        }
-
-        public unsafe double OpenRate
-        {
-            get { return (double)Module1.getValue(mNative, "OpenRate"); }
-        }
-
-        public unsafe DateTime OpenTime
-        {
-            get { return DateTimeExtension.FromOADate((double)Module1.getValue(mNative, "OpenTime")); }
-        }
-
-        public unsafe string OpenOrderID
-        {
-            get { return (string)Module1.getValue(mNative, "OpenOrderID"); }
-        }
-
-        public unsafe double UsedMargin
-        {
-            get { return (double)Module1.getValue(mNative, "UsedMargin"); }
-        }
-
-        public unsafe double Commission
-        {
-            get { return (double)Module1.getValue(mNative, "Commission"); }
-        }
-
         private unsafe void ReleaseNative()
         {
             if (mNative != null)

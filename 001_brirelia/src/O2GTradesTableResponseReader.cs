@@ -10,7 +10,7 @@ namespace brirelia
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected override void Dispose(bool disposing)
 		{
-               // Only the false path, taken by Dispose() and the finalizer, frees the native reader.
+               // Only the finalizer path, with disposing false, frees the native reader.
                if (!disposing)
                {
 				try

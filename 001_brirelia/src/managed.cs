@@ -502,7 +502,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // Native cleanup runs on the false path, which Dispose() and the finalizer take.
+                        // Native cleanup here runs only on the finalizer path.
                         _Dispose();
                     }
                     finally
@@ -529,7 +529,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // This uses the same false-path cleanup as the accounts table, and the
+                        // This uses the same finalizer-only cleanup as the accounts table, and the
                         // base always runs via finally.
                         _Dispose();
                     }
@@ -556,7 +556,7 @@ namespace brirelia
                 {
                     try
                     {
-                        // This uses the same false-path cleanup as the accounts table, and the
+                        // This uses the same finalizer-only cleanup as the accounts table, and the
                         // base always runs via finally.
                         _Dispose();
                     }

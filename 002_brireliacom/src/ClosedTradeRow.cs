@@ -29,10 +29,5 @@ namespace brirelia.com
         {
             get { return mNetObj; }
         }
-
-        internal O2GClosedTradeRow NativeObject
-        {
-            get { return mNetObj; }
-        }
     }
 }

@@ -21,11 +21,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GGenericTableResponseReader NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         public int Count
         {
             get { return mNetObj.Count; }

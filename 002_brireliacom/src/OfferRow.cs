@@ -29,10 +29,5 @@ namespace brirelia.com
         {
             get { return mNetObj; }
         }
-
-        internal O2GOfferRow NativeObject
-        {
-            get { return mNetObj; }
-        }
     }
 }

@@ -30,11 +30,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GRow NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         public object getCell(int paramColumn)
         {
             return mNetObj.getCell(paramColumn);

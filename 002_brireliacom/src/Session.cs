@@ -36,11 +36,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GSession NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         /// <summary>
         /// When the server asks for a trading session, sessionId and pin choose it.
         /// </summary>

@@ -21,11 +21,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GSystemPropertiesReader NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         /// <summary>
         /// Null when the server sent no property of that name.
         /// </summary>

@@ -30,11 +30,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GTable NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         public ITableIterator CreateTableIterator()
         {
             return new TableIterator(new O2GTableIterator(), mSession);

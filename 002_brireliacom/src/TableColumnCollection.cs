@@ -20,11 +20,6 @@ namespace brirelia.com
             get { return mNetObj; }
         }
 
-        internal O2GTableColumnCollection NativeObject
-        {
-            get { return mNetObj; }
-        }
-
         public int Count
         {
             get { return mNetObj.Count; }

@@ -158,8 +158,6 @@ internal sealed class CoreTable : CoreObject
     public override int Type { get { return TableType; } }
     public override int Count { get { return Rows.Count; } }
     public override object Row(int index) { return Rows[index]; }
-    /// <summary>Refreshing (1) while the manager loads, Refreshed (2) once loaded.</summary>
-    public override int Status { get { return Manager.ManagerStatus == 1 ? 2 : 1; } }
 }
 
 /// <summary>

@@ -97,7 +97,7 @@ public static unsafe partial class Module1
     public static IO2GSession* createSession() { return (IO2GSession*)Refs.New(new CoreSession()); }
     public static void login(void* session, string user, string password, string url, string connection) { Get<CoreSession>(session).Login(user, password, url, connection); }
     public static void logout(void* session) { Get<CoreSession>(session).Logout(); }
-    /// <summary>Status of a session, a table manager or a table.</summary>
+    /// <summary>Status of a session or a table manager.</summary>
     public static int getStatus(void* obj) { return Obj(obj).Status; }
     /// <summary>A list (getCount/getChild) of descriptors (getValue: Id, Name, Description, RequiresPin).</summary>
     public static void* getTradingSessionDescriptors(void* session) { return Refs.New(Get<CoreSession>(session).Descriptors()); }

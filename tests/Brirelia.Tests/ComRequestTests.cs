@@ -90,11 +90,13 @@ namespace Brirelia.Tests
         public void MarketOrders_OpenAndCloseATrade()
         {
             IResponseReaderFactory readers = mSession.getResponseReaderFactory();
-            IOrderResponseReader opened = readers.createOrderResponseReader(Com.Send(mSession, Com.Order(mSession, "1002", "2", "B", 2000)));
+            Constants c = new Constants();
+            IOrderResponseReader opened = readers.createOrderResponseReader(Com.Send(mSession, Com.Map(mSession, Command, c.Commands.CreateOrder,
+                OrderType, c.Orders.TrueMarketOpen, AccountID, "1002", OfferID, "2", BuySell, c.Buy, Amount, 2000)));
             Assert.False(opened.isUnderDealerIntervention());
             ITradeTableReader trades = readers.createTradesTableReader(Refresh(TableType.Trades));
             object tradeID = Com.Cell(trades.getRow(trades.Count - 1), "TradeID");
-            Send(Command, "CreateOrder", OrderType, "CM", AccountID, "1002", OfferID, "2", TradeID, tradeID, BuySell, "S", Amount, 2000);
+            Send(Command, c.Commands.CreateOrder, OrderType, c.Orders.TrueMarketClose, AccountID, "1002", OfferID, "2", TradeID, tradeID, BuySell, c.Sell, Amount, 2000);
             IClosedTableReader closed = readers.createClosedTradesTableReader(Refresh(TableType.ClosedTrades));
             Assert.Equal(tradeID, Com.Cell(closed.getRow(closed.Count - 1), "TradeID"));
             ILastOrderUpdateResponseReader last = readers.createLastOrderUpdateResponseReader(Com.Send(mSession, Com.Map(mSession, Command, "GetLastOrderUpdate", OrderID, opened.OrderID)));
@@ -122,6 +124,11 @@ namespace Brirelia.Tests
             Assert.Equal(2, request.ChildrenCount);
             string error;
             Assert.Equal(ResponseType.CommandResponse, mSession.sendRequestSync(request, out error).Type);
+            IValueMap oto = oco.clone();
+            oto.setString(Command, "CreateOTO");
+            Com.Send(mSession, oto);
+            IOrderTableReader orders = mSession.getResponseReaderFactory().createOrdersTableReader(Refresh(TableType.Orders));
+            Assert.Equal(orders.getRow(orders.Count - 2).OrderID, orders.getRow(orders.Count - 1).PrimaryID);
             string a = Entry(1.1), b = Entry(1.11);
             IValueMap join = Com.Map(mSession, Command, "JoinToNewContingencyGroup", ContingencyGroupType, 1);
             join.appendChild(Com.Map(mSession, OrderID, a));
@@ -141,6 +148,7 @@ namespace Brirelia.Tests
             Send(Command, "SetSubscriptionStatus", OfferID, "4", SubscriptionStatus, "T");
             IResponse margins = Com.Send(mSession, Com.Map(mSession, Command, "UpdateMarginRequirements"));
             Assert.True(mSession.getResponseReaderFactory().processMarginRequirementsResponse(margins));
+            Assert.False(mSession.getResponseReaderFactory().processMarginRequirementsResponse(Refresh(TableType.Offers)));
             IOfferTableReader offers = mSession.getResponseReaderFactory().createOffersTableReader(Refresh(TableType.Offers));
             Assert.Equal(30.0, Com.Cell(offers.getRow(0), "MMR"));
             Assert.Equal("T", Com.Cell(offers.getRow(3), "SubscriptionStatus"));
@@ -155,6 +163,10 @@ namespace Brirelia.Tests
             string error;
             Assert.Null(mSession.sendRequestSync(factory.createOrderRequest(Com.Order(mSession, "1001", "3", "B", 1000)), out error));
             Assert.Equal("The market is closed for GBP/USD", error);
+            Assert.Null(factory.createMarketDataSnapshotRequestInstrument("XXX/YYY", factory.Timeframes.getByID("m1"), 10));
+            Assert.Equal("Unknown instrument XXX/YYY", factory.getLastError());
+            Assert.Null(factory.Timeframes.getByID("m7"));
+            Assert.Null(mSession.getResponseReaderFactory().createAccountsTableReader(Refresh(TableType.Offers)));
         }
 
         [Fact]

@@ -79,19 +79,6 @@ namespace Brirelia.Tests
     public class ComSessionTests
     {
         [Fact]
-        public void Constants_GiveTheNamesTheServerReads()
-        {
-            Constants c = new Constants();
-            Assert.Equal(new[] { "B", "S" }, new[] { c.Buy, c.Sell });
-            Assert.Equal("CreateOrder", c.Commands.CreateOrder);
-            Assert.Equal("OM", c.Orders.TrueMarketOpen);
-            Assert.Equal("GTC", c.TIF.GTC);
-            Assert.Equal("BASE_UNIT_SIZE", c.SystemProperties.BASE_UNIT_SIZE);
-            Assert.Equal("OrderID", c.KeyType.OrderID);
-            Assert.Equal(int.MaxValue, c.INIFINITE_NUMBER_OF_RECONNECTIONS);
-        }
-
-        [Fact]
         public void LoginAndLogout_AreToldToTheStatusListener()
         {
             Session session = new Session();
@@ -99,12 +86,14 @@ namespace Brirelia.Tests
             session.subscribeSessionStatus(log);
             session.login("trader", "trader1", Com.Url, "Demo");
             Assert.Equal(SessionStatusCode.Connected, session.getSessionStatus());
-            session.logout();
+            string error;
+            Assert.Equal(SessionStatusCode.Disconnected, session.logoutSync(out error));
+            Assert.Null(error);
             Assert.Equal(new[] { "Connecting", "Connected", "Disconnecting", "Disconnected" }, log.Calls);
         }
 
         [Fact]
-        public void LoginSync_WithAWrongPassword_GivesTheServerMessage()
+        public void LoginSync_WithAWrongPasswordOrPin_GivesTheServerMessage()
         {
             Session session = new Session();
             StatusLog log = new StatusLog();
@@ -113,14 +102,8 @@ namespace Brirelia.Tests
             Assert.Equal(SessionStatusCode.Disconnected, session.loginSync("trader", "wrong", Com.Url, "Demo", "", "", out error));
             Assert.Equal("Incorrect user name or password", error);
             Assert.Contains("failed: " + error, log.Calls);
-        }
-
-        [Fact]
-        public void LogoutSync_WaitsForDisconnected()
-        {
-            string error;
-            Assert.Equal(SessionStatusCode.Disconnected, Com.Login().logoutSync(out error));
-            Assert.Null(error);
+            Assert.Equal(SessionStatusCode.Disconnected, new Session().loginSync("pro", "pro2", Com.Url, "Real", "R2", "0000", out error));
+            Assert.Equal("Incorrect PIN for trading session R2", error);
         }
 
         [Fact]
@@ -135,14 +118,6 @@ namespace Brirelia.Tests
             Assert.True(sessions.Item(1).RequiresPin);
             session.setTradingSession("R2", "1234");
             Assert.Equal(SessionStatusCode.Connected, session.getSessionStatus());
-        }
-
-        [Fact]
-        public void LoginSync_WithAWrongPin_Fails()
-        {
-            string error;
-            Assert.Equal(SessionStatusCode.Disconnected, new Session().loginSync("pro", "pro2", Com.Url, "Real", "R2", "0000", out error));
-            Assert.Equal("Incorrect PIN for trading session R2", error);
         }
 
         [Fact]

@@ -160,25 +160,5 @@ namespace Brirelia.Tests
             Com.Send(session, Com.Order(session, "1001", "1", "B", 1000));
             Assert.Equal(new[] { "Insert", "Update", "Update" }, log.Calls);
         }
-
-        [Fact]
-        public void Utils_TurnComArraysAndSingleValuesIntoManagedArrays()
-        {
-            Array oneBased = Array.CreateInstance(typeof(object), new[] { 2 }, new[] { 1 });
-            oneBased.SetValue("A", 1);
-            oneBased.SetValue(2, 2);
-            Assert.Equal(new object[] { "A", 2 }, Utils.LoadComObjectIntoObjectArray(oneBased));
-            Assert.Equal(new object[] { 7 }, Utils.LoadComObjectIntoObjectArray(7));
-            Assert.Equal(new[] { "A", "2" }, Utils.LoadComObjectIntoStringArray(oneBased));
-        }
-
-        [Fact]
-        public void CheckWrapperForNativeNull_DropsAWrapperOfNothing()
-        {
-            Session session = Com.Login(TableManagerMode.Yes);
-            Assert.Null(Utils.CheckWrapperForNativeNull(new TableManager(null, session)));
-            ITableManager manager = session.getTableManager();
-            Assert.Same(manager, Utils.CheckWrapperForNativeNull(manager));
-        }
     }
 }

@@ -17,17 +17,13 @@ namespace Brirelia.Tests
         /// <summary>One trading session (D1); accounts 1001 and 1002.</summary>
         public const string User = "trader", Password = "trader1", Connection = "Demo";
 
-        /// <summary>Two trading sessions: R1 (account 2001) and R2 (account 2002, PIN 1234).</summary>
-        public const string ProUser = "pro", ProPassword = "pro2", ProConnection = "Real";
-
         /// <summary>
-        /// A session of User, connected, with its tables loaded when tableManager is true.
+        /// A session of User, connected, with its tables loaded.
         /// </summary>
-        public static O2GSession Login(bool tableManager = true)
+        public static O2GSession Login()
         {
             O2GSession session = new O2GSession();
-            if (tableManager)
-                session.useTableManager(O2GTableManagerMode.Yes);
+            session.useTableManager(O2GTableManagerMode.Yes);
             session.login(User, Password, ServerXml, Connection);
             Assert.Equal(O2GSessionStatusCode.Connected, session.getSessionStatus());
             return session;
@@ -38,8 +34,17 @@ namespace Brirelia.Tests
             return session.getTableManager().getTable(type);
         }
 
+        /// <summary>The cell of a row by its column ID.</summary>
+        public static object Cell(O2GRow row, string columnID)
+        {
+            for (int i = 0; i < row.Columns.Count; i++)
+                if (row.Columns[i].ID == columnID)
+                    return row.getCell(i);
+            throw new ArgumentException(columnID);
+        }
+
         /// <summary>
-        /// Sends an order command: pairs of parameter and value (string, int, double or bool).
+        /// Sends an order command: pairs of parameter and value (string or int).
         /// Returns the request (its RequestID), or fails when the value map is not a valid command.
         /// </summary>
         public static O2GRequest Send(O2GSession session, params object[] parametersAndValues)
@@ -63,10 +68,6 @@ namespace Brirelia.Tests
                 object v = parametersAndValues[i + 1];
                 if (v is int)
                     map.setInt(p, (int)v);
-                else if (v is double)
-                    map.setDouble(p, (double)v);
-                else if (v is bool)
-                    map.setBoolean(p, (bool)v);
                 else
                     map.setString(p, (string)v);
             }
