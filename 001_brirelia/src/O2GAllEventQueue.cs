@@ -19,11 +19,8 @@ public partial class O2GAllEventQueueItem {
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        // The native object is released only when called with false. A call with true leaves it in
-        // place.
-        if (!A_0) {
-            ReleaseNative();
-        }
+        // The native object is released whatever the flag.
+        ReleaseNative();
     }
 }
 
@@ -104,18 +101,24 @@ public partial class O2GAllEventQueue {
     #region Subscribers/Unsubscribers
     [global::System.Runtime.CompilerServices.SpecialName]
     public void raise_PutInQueue(object sender, AllQueueEventArgs e) {
-        // With no handlers attached, nothing is raised.
-        if (mOnPutInQueueHandler != null) {
-            mOnPutInQueueHandler(sender, e);
+        // With no handlers attached, nothing is raised. The field is read once, so a handler
+        // removed meanwhile can't leave it null between the check and the call.
+        EventHandler<AllQueueEventArgs> handler = mOnPutInQueueHandler;
+        if (handler != null) {
+            handler(sender, e);
         }
     }
 
     public event EventHandler<AllQueueEventArgs> PutInQueue {
         add {
-            mOnPutInQueueHandler = (EventHandler<AllQueueEventArgs>)Delegate.Combine(mOnPutInQueueHandler, value);
+            lock (mPutInQueueSync) {
+                mOnPutInQueueHandler = (EventHandler<AllQueueEventArgs>)Delegate.Combine(mOnPutInQueueHandler, value);
+            }
         }
         remove {
-            mOnPutInQueueHandler = (EventHandler<AllQueueEventArgs>)Delegate.Remove(mOnPutInQueueHandler, value);
+            lock (mPutInQueueSync) {
+                mOnPutInQueueHandler = (EventHandler<AllQueueEventArgs>)Delegate.Remove(mOnPutInQueueHandler, value);
+            }
         }
     }
 
@@ -143,9 +146,7 @@ public partial class O2GAllEventQueue {
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        if (!A_0) {
-            ReleaseNative();
-        }
+        ReleaseNative();
     }
 }
 }

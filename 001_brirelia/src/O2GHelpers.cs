@@ -21,15 +21,13 @@ public partial class O2GAccountTableRow : O2GAccountRow {
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
         // Rows release their own native object first, then the base object's. The finally block
-        // ensures the base release runs even if the first release throws. Both happen only on the
-        // false path.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        // ensures the base release runs even if the first release throws. Both happen on the
+        // explicit and the finalizer path.
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -51,13 +49,11 @@ public partial class O2GClosedTradeTableRow : O2GClosedTradeRow {
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
         // Same release order as the account row: own native object first, then the base object,
         // which runs even on failure.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -77,14 +73,12 @@ public partial class O2GMessageTableRow : O2GMessageRow {
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        // Same release order as the other rows, also only when called with false.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        // Same release order as the other rows, on both paths.
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -104,14 +98,12 @@ public partial class O2GSummaryRow : O2GRow {
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        // Same release order as the other rows, also only when called with false.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        // Same release order as the other rows, on both paths.
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -123,13 +115,11 @@ public partial class O2GAccountsTableResponseReader : O2GGenericTableResponseRea
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
         // Readers follow the row pattern: own native object first, then the generic reader base in
         // finally.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -140,13 +130,11 @@ public partial class O2GClosedTradesTableResponseReader : O2GGenericTableRespons
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
         // Same release order as the accounts reader.
-        if (!A_0) {
-            try {
-                ReleaseNative();
-            }
-            finally {
-                base.Dispose(false);
-            }
+        try {
+            ReleaseNative();
+        }
+        finally {
+            base.Dispose(false);
         }
     }
 }
@@ -188,9 +176,7 @@ internal partial class O2GMarketDataSnapshotResponseReaderImpl : IO2GMarketDataS
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        if (!A_0) {
-            ReleaseNative();
-        }
+        ReleaseNative();
     }
 }
 }

@@ -23,8 +23,9 @@ namespace brirelia
 
         public void Dispose()
         {
-            // The reference is released on the finalizer path, so finalization stays on.
             Dispose(true);
+            // The reference is already released, so finalization would only repeat the work.
+            GC.SuppressFinalize(this);
         }
 
         ~O2GMarketDataSnapshotResponseReaderImpl()

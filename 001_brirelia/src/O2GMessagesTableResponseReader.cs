@@ -12,11 +12,11 @@ namespace brirelia
 	public partial class O2GMessagesTableResponseReader : O2GGenericTableResponseReader
 	{
 		/// <summary>
-		/// On the disposing-false path, the finally block still runs the base release when this
-		/// reader's own release throws.
+		/// On both paths, explicit Dispose and the finalizer, the finally block still runs the base
+		/// release when this reader's own release throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) { if (!disposing) { try { releaseNative(); } finally { base.Dispose(false); } } }
+		protected override void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) { try { releaseNative(); } finally { base.Dispose(false); } }
 		unsafe private IO2GMessagesTableResponseReader* mNative;
 	}
 }

@@ -67,16 +67,13 @@ namespace brirelia
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool bDisposing)
         {
-            if (!bDisposing)
+            try
             {
-                try
-                {
-                    _Dispose();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                _Dispose();
+            }
+            finally
+            {
+                base.Dispose(false);
             }
         }
     }

@@ -13,18 +13,15 @@ namespace brirelia
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected override void Dispose(bool disposing)
 		{
-               if (!disposing)
-               {
-				try
-				{
-					unmanagedDispose();  
-				}
-				finally
-				{
-					// Runs even if unmanagedDispose throws.
-					base.Dispose(disposing);
-				}
-               }
+			try
+			{
+				unmanagedDispose();  
+			}
+			finally
+			{
+				// Runs even if unmanagedDispose throws.
+				base.Dispose(disposing);
+			}
 		}
 	}
 }

@@ -203,20 +203,17 @@ namespace brirelia
         }
 
         /// <summary>
-        /// Own reference first, then the base row's, both on the false path.
+        /// Own reference first, then the base row's, whatever the flag.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (!disposing)
+            try
             {
-                try
-                {
-                    ReleaseNative();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                ReleaseNative();
+            }
+            finally
+            {
+                base.Dispose(false);
             }
         }
     }
@@ -267,20 +264,17 @@ namespace brirelia
         }
 
         /// <summary>
-        /// Own reference first, then the base row's, both on the false path.
+        /// Own reference first, then the base row's, whatever the flag.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (!disposing)
+            try
             {
-                try
-                {
-                    ReleaseNative();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                ReleaseNative();
+            }
+            finally
+            {
+                base.Dispose(false);
             }
         }
     }

@@ -10,21 +10,16 @@ namespace brirelia
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected override void Dispose(bool disposing)
 		{
-               // The native reader is released only on the finalizer path, where disposing is
-               // false.
-               if (!disposing)
-               {
-				try
-				{
-					unmanagedDispose();  
-				}
-				finally
-				{
-					// Base cleanup still runs when the native release throws.
-					base.Dispose(disposing);
-				}
-                    
-               }
+			// The native reader is released on both paths, explicit Dispose and the finalizer.
+			try
+			{
+				unmanagedDispose();  
+			}
+			finally
+			{
+				// Base cleanup still runs when the native release throws.
+				base.Dispose(disposing);
+			}
 		}
 	}
 }

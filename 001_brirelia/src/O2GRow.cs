@@ -59,20 +59,18 @@ namespace brirelia
         }
 
         /// <summary>
-        /// Derived rows release their own reference on the false path, then call this.
+        /// Derived rows release their own reference, then call this, whatever the flag.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNative();
-            }
+            ReleaseNative();
         }
 
         public void Dispose()
         {
-            // The reference is released on the finalizer path, so finalization stays on.
             Dispose(true);
+            // The reference is already released, so finalization would only repeat the work.
+            GC.SuppressFinalize(this);
         }
 
         ~O2GRow()

@@ -40,11 +40,11 @@ namespace brirelia
         /// </summary>
         public virtual string ID { get { return mId; } }
         /// <summary>
-        /// releaseNative runs only when disposing is false. The attribute lets corrupted-state
+        /// releaseNative runs whatever the flag. The attribute lets corrupted-state
         /// exceptions from native code reach managed handlers.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) { if (!disposing) { releaseNative(); } }
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) { releaseNative(); }
         private string mId;
         unsafe private IO2GTimeframe* mNative;
     }

@@ -10,19 +10,16 @@ namespace brirelia
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected override void Dispose(bool disposing)
 		{
-               // Only the finalizer path, with disposing false, frees the native reader.
-               if (!disposing)
-               {
-				try
-				{
-					unmanagedDispose();  
-				}
-				finally
-				{
-					// In finally, so base cleanup still runs if unmanagedDispose throws.
-					base.Dispose(disposing);
-				}
-               }
+			// Both paths, explicit Dispose and the finalizer, free the native reader.
+			try
+			{
+				unmanagedDispose();  
+			}
+			finally
+			{
+				// In finally, so base cleanup still runs if unmanagedDispose throws.
+				base.Dispose(disposing);
+			}
 		}
 	}
 }

@@ -146,9 +146,10 @@ namespace brirelia
         public virtual bool ContainsKey(TKey key) { return mSource.ContainsKey(key); }
 
         /// <summary>
-        /// Removes all items from the underlying dictionary.
+        /// Disallow the removing.
         /// </summary>
-        public virtual void Clear() { mSource.Clear(); }
+        /// <exception cref="NotSupportedException">Always.</exception>
+        public virtual void Clear() { throw new NotSupportedException("Dictionary is read-only"); }
         /// <summary>
         /// Determines whether this instance contains the specified pair. Returns a result.
         /// </summary>
@@ -498,18 +499,15 @@ namespace brirelia
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool bDisposing)
             {
-                if (!bDisposing)
+                try
                 {
-                    try
-                    {
-                        // Native cleanup here runs only on the finalizer path.
-                        _Dispose();
-                    }
-                    finally
-                    {
-                        // The base cleanup is in finally, so it still runs if _Dispose throws.
-                        base.Dispose(false);
-                    }
+                    // Native cleanup here runs on both paths, explicit Dispose and the finalizer.
+                    _Dispose();
+                }
+                finally
+                {
+                    // The base cleanup is in finally, so it still runs if _Dispose throws.
+                    base.Dispose(false);
                 }
             }
         }
@@ -525,18 +523,15 @@ namespace brirelia
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool bDisposing)
             {
-                if (!bDisposing)
+                try
                 {
-                    try
-                    {
-                        // This uses the same finalizer-only cleanup as the accounts table, and the
-                        // base always runs via finally.
-                        _Dispose();
-                    }
-                    finally
-                    {
-                        base.Dispose(false);
-                    }
+                    // This uses the same cleanup as the accounts table, and the base always runs
+                    // via finally.
+                    _Dispose();
+                }
+                finally
+                {
+                    base.Dispose(false);
                 }
             }
         }
@@ -552,18 +547,15 @@ namespace brirelia
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool bDisposing)
             {
-                if (!bDisposing)
+                try
                 {
-                    try
-                    {
-                        // This uses the same finalizer-only cleanup as the accounts table, and the
-                        // base always runs via finally.
-                        _Dispose();
-                    }
-                    finally
-                    {
-                        base.Dispose(false);
-                    }
+                    // This uses the same cleanup as the accounts table, and the base always runs
+                    // via finally.
+                    _Dispose();
+                }
+                finally
+                {
+                    base.Dispose(false);
                 }
             }
         }

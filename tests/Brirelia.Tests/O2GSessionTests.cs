@@ -40,6 +40,8 @@ namespace Brirelia.Tests
                 for (int i = 0; i < changes.Count && trade == null; i++)
                     trade = changes.getTradeRow(i);
                 Assert.Equal(readers.createOrderResponseReader(completed[0]).OrderID, StandIn.Cell(trade, "OpenOrderID"));
+                trade.Dispose();
+                Assert.Equal(IntPtr.Zero, ((INativeObject)trade).getNativePointer());
 
                 O2GRequest history = factory.createMarketDataSnapshotRequestInstrument("EUR/USD", factory.Timeframes["H1"], 10);
                 factory.fillMarketDataSnapshotRequestTime(history, new DateTime(2024, 3, 4), new DateTime(2024, 3, 5), false);
@@ -48,7 +50,13 @@ namespace Brirelia.Tests
                 Assert.Equal(new DateTime(2024, 3, 4, 11, 0, 0), bars.getLastBarTime());
 
                 O2GLoginRules rules = session.getLoginRules();
-                Assert.Equal("USD", readers.createSystemPropertiesReader(rules.getSystemPropertiesResponse()).Properties["BASE_CRNCY"]);
+                O2GTradesTableResponseReader trades = readers.createTradesTableReader(rules.getTableRefreshResponse(O2GTableType.Trades));
+                Assert.Equal(StandIn.Table(session, O2GTableType.Trades).Count, trades.Count);
+                trades.Dispose();
+                Assert.Throws<NullReferenceException>(() => trades.Count);
+                IDictionary<string, string> properties = readers.createSystemPropertiesReader(rules.getSystemPropertiesResponse()).Properties;
+                Assert.Throws<NotSupportedException>(() => properties.Clear());
+                Assert.Equal("USD", properties["BASE_CRNCY"]);
                 Assert.Equal(O2GPermissionStatus.PermissionEnabled, rules.getPermissionChecker().canCreateMarketOpenOrder("EUR/USD"));
                 DateTime noon = new DateTime(2024, 1, 8, 12, 0, 0);
                 Assert.Equal(noon.AddHours(-5), session.getTimeConverter().convert(noon, O2GTimeConverterTimeZone.UTC, O2GTimeConverterTimeZone.EST));

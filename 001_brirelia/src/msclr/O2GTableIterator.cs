@@ -40,6 +40,8 @@ public class O2GTableIterator : INativeObject {
             // is invalid after deletion.
             Module1.ReleaseIterator(ptr);
             Module1.delete(ptr, 40uL);
+            // Cleared so that a later finalizer pass does not free the memory again.
+            mTableIterator = null;
         }
     }
 
@@ -59,9 +61,7 @@ public class O2GTableIterator : INativeObject {
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-        if (!A_0) {
-            ReleaseNative();
-        }
+        ReleaseNative();
     }
 
     ~O2GTableIterator() {
