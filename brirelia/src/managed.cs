@@ -316,11 +316,11 @@ namespace msclr
                 // Both branches release _ptr in the same way.
                 if (bDisposing)
                 {
-                    Module1.awx(_ptr);
+                    Module1.freeBuffer(_ptr);
                 }
                 else
                 {
-                    Module1.awx(_ptr);
+                    Module1.freeBuffer(_ptr);
                 }
             }
 
@@ -418,7 +418,7 @@ namespace brirelia
                 if (password != null)
                     pPassword = Marshal.StringToCoTaskMemAnsi(password);
 
-                Module1.axv ((SByte*) pHost.ToPointer (), port, (SByte*) pUser.ToPointer (), (SByte*) pPassword.ToPointer ());
+                Module1.setProxy ((SByte*) pHost.ToPointer (), port, (SByte*) pUser.ToPointer (), (SByte*) pPassword.ToPointer ());
             }
             finally
             {
@@ -438,17 +438,17 @@ namespace brirelia
         /// <param name="Number">Number of reconnections</param>
         public static void setNumberOfReconnections(Int32 Number)
         {
-            Module1.axw(Number);
+            Module1.setNumberOfReconnections(Number);
         }
 
         public static void setClosedHistorySize(Int32 size)
         {
-            Module1.axz(size);
+            Module1.setClosedHistorySize(size);
         }
 
         public static Int32 getClosedHistorySize()
         {
-            return Module1.aya();
+            return Module1.getClosedHistorySize();
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace brirelia
                     // The same ANSI conversion applies here. The buffer is freed in finally even
                     // if the native call throws.
                     pAppId = Marshal.StringToCoTaskMemAnsi(value);
-                    Module1.axx((SByte*)pAppId.ToPointer());
+                    Module1.setApplicationID((SByte*)pAppId.ToPointer());
                 }
                 finally
                 {

@@ -43,13 +43,13 @@ public static unsafe partial class Module1
     public static void release(void* obj) { Refs.Release(obj); }
 
     // ---- transport (kept by the core) ----
-    public static void awx(sbyte* buffer)
+    public static void freeBuffer(sbyte* buffer)
     {
         if (buffer != null)
             Marshal.FreeHGlobal((IntPtr)buffer);
     }
 
-    public static void axv(sbyte* host, int port, sbyte* user, sbyte* password)
+    public static void setProxy(sbyte* host, int port, sbyte* user, sbyte* password)
     {
         ProxyHost = Marshal.PtrToStringAnsi((IntPtr)host);
         ProxyPort = port;
@@ -57,10 +57,10 @@ public static unsafe partial class Module1
         ProxyPassword = Marshal.PtrToStringAnsi((IntPtr)password);
     }
 
-    public static void axw(int numberOfReconnections) { Reconnections = numberOfReconnections; }
-    public static void axz(int closedHistorySize) { ClosedHistorySize = closedHistorySize; }
-    public static int aya() { return ClosedHistorySize; }
-    public static void axx(sbyte* applicationId) { ApplicationId = Marshal.PtrToStringAnsi((IntPtr)applicationId); }
+    public static void setNumberOfReconnections(int numberOfReconnections) { Reconnections = numberOfReconnections; }
+    public static void setClosedHistorySize(int closedHistorySize) { ClosedHistorySize = closedHistorySize; }
+    public static int getClosedHistorySize() { return ClosedHistorySize; }
+    public static void setApplicationID(sbyte* applicationId) { ApplicationId = Marshal.PtrToStringAnsi((IntPtr)applicationId); }
 
     // ---- table iterators ----
     public static IO2GTableIterator* createIterator()
