@@ -12,7 +12,7 @@ namespace brirelia
         private static long MillSecPerDay = 24 * 60 * 60 * 1000;
         private static long TicksPerDay = TimeSpan.TicksPerDay;
         private static long OADateMinInTicks = 31241376000000000;
-        private static long DateOffsetOnTiksPerMillSec = 59926435200000;
+        private static long DoubleDateOffsetInMillSec = 59926435200000;
         private static long DoubleDateOffset = 599264352000000000;
         private static long MaxValueOfMillSec = 315537897600000;
 
@@ -53,7 +53,7 @@ namespace brirelia
                 millis -= (long)(frac * 2.0);
             }
 
-            millis += DateOffsetOnTiksPerMillSec;
+            millis += DoubleDateOffsetInMillSec;
 
             // These checks keep the result within the DateTime tick range.
             if (millis < 0)
@@ -77,20 +77,20 @@ namespace brirelia
             }
 
             double dblRet = 0.0;
-            long lTmp2 = a.Ticks;
+            long ticks = a.Ticks;
             // Values under one day are treated as a time of day only and are placed on the OLE
             // base day, so the result is just the fraction.
-            if (lTmp2 < TicksPerDay)
+            if (ticks < TicksPerDay)
             {
-                lTmp2 += DoubleDateOffset;
+                ticks += DoubleDateOffset;
             }
 
-            if (lTmp2 < OADateMinInTicks)
+            if (ticks < OADateMinInTicks)
             {
                 throw new OverflowException("OLE date is invalid");
             }
 
-            var millis = (lTmp2 - DoubleDateOffset) / TicksPerMillSec;
+            var millis = (ticks - DoubleDateOffset) / TicksPerMillSec;
             if (millis >= 0)
             {
                 dblRet = (double)millis / (double)MillSecPerDay;

@@ -134,9 +134,9 @@ namespace brirelia
     /// <returns>IEnumerator</returns>
     virtual internal IEnumerator getEnumerator1()
     {
-      // List enumerators are structs. The cast boxes a fresh copy, so each call starts a separate
-      // pass before the first item.
-      return mList.GetEnumerator() as IEnumerator;
+      // List enumerators are structs. Returning one boxes a fresh copy, so each call starts a
+      // separate pass before the first item.
+      return mList.GetEnumerator();
     }
 
     /// <summary>
@@ -156,9 +156,7 @@ namespace brirelia
     /// <returns>IEnumerator{O2GCommissionDescription}</returns>
     virtual internal IEnumerator<O2GCommissionDescription> getEnumerator2()
     {
-      // The boxed list enumerator implements the generic interface, so this cast yields it rather
-      // than null.
-      return mList.GetEnumerator() as IEnumerator<O2GCommissionDescription>;
+      return mList.GetEnumerator();
     }
 
     /// <summary>

@@ -13,14 +13,14 @@ namespace brirelia
     /// </summary>
     public class CommissionStatusEventArgs : EventArgs
     {
-        private O2GCommissionStatus mSessionStatus;
+        private O2GCommissionStatus mCommissionStatus;
 
         /// <summary>
         /// Returns current commission status
         /// </summary>
         public O2GCommissionStatus CommissionStatus
         {
-            get { return mSessionStatus; }
+            get { return mCommissionStatus; }
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace brirelia
         {
             // The status is fixed at construction, so every handler of one event sees the same
             // value.
-            mSessionStatus = commissionStatus;
+            mCommissionStatus = commissionStatus;
         }
     }
 }
@@ -62,8 +62,7 @@ namespace brirelia
             // built from null.
             if (mNative != null)
             {
-                var result = new IntPtr(mNative);
-                return result;
+                return new IntPtr(mNative);
             }
             return IntPtr.Zero;
         }

@@ -19,7 +19,7 @@ public partial class O2GAccountTableRow : O2GAccountRow {
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Rows release their own native object first, then the base object's. The finally block
         // ensures the base release runs even if the first release throws. Both happen on the
         // explicit and the finalizer path.
@@ -46,7 +46,7 @@ public partial class O2GClosedTradeTableRow : O2GClosedTradeRow {
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Same release order as the account row: own native object first, then the base object,
         // which runs even on failure.
         try {
@@ -72,7 +72,7 @@ public partial class O2GMessageTableRow : O2GMessageRow {
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Same release order as the other rows, on both paths.
         try {
             ReleaseNative();
@@ -97,7 +97,7 @@ public partial class O2GSummaryRow : O2GRow {
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Same release order as the other rows, on both paths.
         try {
             ReleaseNative();
@@ -112,7 +112,7 @@ public partial class O2GAccountsTableResponseReader : O2GGenericTableResponseRea
     private unsafe IO2GAccountsTableResponseReader* mNative;
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Readers follow the row pattern: own native object first, then the generic reader base in
         // finally.
         try {
@@ -128,7 +128,7 @@ public partial class O2GClosedTradesTableResponseReader : O2GGenericTableRespons
     private unsafe IO2GClosedTradesTableResponseReader* mNative;
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Same release order as the accounts reader.
         try {
             ReleaseNative();
@@ -163,8 +163,7 @@ internal partial class O2GMarketDataSnapshotResponseReaderImpl : IO2GMarketDataS
         IO2GMarketDataSnapshotResponseReader* ret = mNative;
         // A released or absent reader reports IntPtr.Zero instead of throwing.
         if (ret != null) {
-            IntPtr result = (IntPtr)ret;
-            return result;
+            return (IntPtr)ret;
         }
         
         return IntPtr.Zero;
@@ -175,7 +174,7 @@ internal partial class O2GMarketDataSnapshotResponseReaderImpl : IO2GMarketDataS
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         ReleaseNative();
     }
 }

@@ -9,8 +9,7 @@ public partial class O2GLastOrderUpdateResponseReader : INativeObject, IDisposab
         // A null native pointer is reported as IntPtr.Zero instead of throwing, so callers can
         // test for a released object.
         if (ret != null) {
-            IntPtr result = (IntPtr)ret;
-            return result;
+            return (IntPtr)ret;
         }
 
         return IntPtr.Zero;
@@ -25,7 +24,7 @@ public partial class O2GLastOrderUpdateResponseReader : INativeObject, IDisposab
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // Release happens whatever the flag, so the explicit and finalizer paths both free the
         // native object.
         ReleaseNative();

@@ -230,7 +230,7 @@ namespace brirelia
 
             public unsafe void onRowEvent(int updateType, string rowId, IntPtr row)
             {
-                EventHandler<RowEventArgs> handler = updateType == 0 ? mTable.mRowAdded : updateType == 1 ? mTable.mRowChanged : mTable.mRowDeleted;
+                EventHandler<RowEventArgs> handler = updateType == (int)O2GTableUpdateType.Insert ? mTable.mRowAdded : updateType == (int)O2GTableUpdateType.Update ? mTable.mRowChanged : mTable.mRowDeleted;
                 if (handler == null)
                 {
                     Module1.release((void*)row);

@@ -21,8 +21,7 @@ public class O2GTableIterator : INativeObject {
     protected virtual unsafe IntPtr getNativePointer() {
         IO2GTableIterator* ret = mTableIterator;
         if (ret != null) {
-            IntPtr result = (IntPtr)ret;
-            return result;
+            return (IntPtr)ret;
         }
         
         return IntPtr.Zero;
@@ -60,7 +59,7 @@ public class O2GTableIterator : INativeObject {
     #endregion
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         ReleaseNative();
     }
 

@@ -304,7 +304,7 @@ namespace msclr
         /// Helper class for holding strings and char[] buffers and
         /// holding them together with an auto disposing mechanism.
         /// </summary>
-        internal class jt
+        internal class context_node_ansi_string
             : context_node_base
             , IDisposable
         {
@@ -334,19 +334,18 @@ namespace msclr
         /// Helper class for holding strings and char[] buffers and
         /// holding them together with an auto disposing mechanism.
         /// </summary>
-        internal class ju
+        internal class context_node_unicode_string
             : context_node_base
             , IDisposable
         {
             private IntPtr _ip;
 
-            public unsafe ju(Char** _to_object
+            public unsafe context_node_unicode_string(Char** _to_object
                 , String _from_object)
             {
                 // This allocates a null-terminated UTF-16 copy in unmanaged memory. For a null
                 // string it returns IntPtr.Zero, so the caller receives a null pointer.
-                IntPtr stemp = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(_from_object);
-                this._ip = stemp;
+                this._ip = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(_from_object);
                 *_to_object = (Char*)_ip.ToPointer();
             }
 
