@@ -25,35 +25,35 @@ namespace brirelia.com
 		{
 			// iteratorObj must be this library's TableIterator. Any other ITableIterator
 			// implementation throws InvalidCastException, and null throws NullReferenceException.
-			brirelia.O2GTableIterator iteratorObj2 = ((com.TableIterator) iteratorObj).NativeObject;
+			brirelia.O2GTableIterator iterator = ((com.TableIterator) iteratorObj).NativeObject;
 			// Must start as null because the native search takes it by ref, which needs an
 			// assigned value.
-			brirelia.O2GClosedTradeTableRow rowObj2 = null;
+			brirelia.O2GClosedTradeTableRow row = null;
 			// rowObj stays null unless the native search yields a row, so a COM client gets no row
 			// object when nothing matches.
 			rowObj = null;
-			string[] columnNames2 = com.Utils.LoadComObjectIntoStringArray(columnNames);
-			System.Object[] columnValues2 = com.Utils.LoadComObjectIntoObjectArray(columnValues);
-			bool var = mNetObj.getNextRowByMultiColumnValues(columnNames2, columnValues2, iteratorObj2, ref rowObj2);
-			if (rowObj2 != null) 
+			string[] names = com.Utils.LoadComObjectIntoStringArray(columnNames);
+			System.Object[] values = com.Utils.LoadComObjectIntoObjectArray(columnValues);
+			bool found = mNetObj.getNextRowByMultiColumnValues(names, values, iterator, ref row);
+			if (row != null) 
             {
-				rowObj = new com.ClosedTradeTableRow(rowObj2, mSession);
+				rowObj = new com.ClosedTradeTableRow(row, mSession);
 			}
-			return (var);
+			return (found);
 		}
         
         public bool getNextRowByColumnValues(System.String columnName, System.Object columnValues, brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
 		{
-			brirelia.O2GTableIterator iteratorObj2 = ((com.TableIterator) iteratorObj).NativeObject;
-			brirelia.O2GClosedTradeTableRow rowObj2 = null;
+			brirelia.O2GTableIterator iterator = ((com.TableIterator) iteratorObj).NativeObject;
+			brirelia.O2GClosedTradeTableRow row = null;
 			rowObj = null;
-			System.Object[] columnValues2 = com.Utils.LoadComObjectIntoObjectArray(columnValues);
-			bool var = mNetObj.getNextRowByColumnValues(columnName, columnValues2, iteratorObj2, ref rowObj2);
-			if (rowObj2 != null) 
+			System.Object[] values = com.Utils.LoadComObjectIntoObjectArray(columnValues);
+			bool found = mNetObj.getNextRowByColumnValues(columnName, values, iterator, ref row);
+			if (row != null) 
             {
-				rowObj = new com.ClosedTradeTableRow(rowObj2, mSession);
+				rowObj = new com.ClosedTradeTableRow(row, mSession);
 			}
-			return (var);
+			return (found);
 		}
 
         
@@ -93,10 +93,8 @@ namespace brirelia.com
         // brirelia.com.IClosedTradeTable implementation
         public brirelia.com.IClosedTradeTableRow getRow(System.Int32 index)
         {
-           brirelia.com.IClosedTradeTableRow return_val;
-           return_val = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(
+           return (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(
             mNetObj.getRow(index), mSession)));
-           return (return_val);
         }
         /// <summary>
         /// The iterator is passed through to the native call, so reuse the same one to continue
@@ -104,36 +102,33 @@ namespace brirelia.com
         /// </summary>
         public bool getNextRow(brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
         {
-           brirelia.O2GTableIterator iteratorObj_ = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
-           brirelia.O2GClosedTradeTableRow rowObj2;
-           bool bool_val;
-           bool_val = mNetObj.getNextRow(
-            iteratorObj_, out rowObj2);
-           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(rowObj2, mSession)));
-           return (bool_val);
+           brirelia.O2GTableIterator iterator = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
+           brirelia.O2GClosedTradeTableRow row;
+           bool found = mNetObj.getNextRow(
+            iterator, out row);
+           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(row, mSession)));
+           return (found);
         }
         public bool findRow(System.String id, out brirelia.com.IClosedTradeTableRow rowObj)
         {
-           brirelia.O2GClosedTradeTableRow rowObj2;
-           bool bool_val;
-           bool_val = mNetObj.findRow(id, out rowObj2);
-           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(rowObj2, mSession)));
-           return (bool_val);
+           brirelia.O2GClosedTradeTableRow row;
+           bool found = mNetObj.findRow(id, out row);
+           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(row, mSession)));
+           return (found);
         }
         /// <summary>
         /// The variant value goes to the native search as is, without any conversion.
         /// </summary>
         public bool getNextRowByColumnValue(System.String columnID, System.Object columnValueAsVariant, brirelia.com.ITableIterator iteratorObj, out brirelia.com.IClosedTradeTableRow rowObj)
         {
-           brirelia.O2GTableIterator iteratorObj_ = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
-           brirelia.O2GClosedTradeTableRow rowObj2;
-           bool bool_val;
-           bool_val = mNetObj.getNextRowByColumnValue(
+           brirelia.O2GTableIterator iterator = ((brirelia.com.TableIterator) iteratorObj).NativeObject;
+           brirelia.O2GClosedTradeTableRow row;
+           bool found = mNetObj.getNextRowByColumnValue(
             columnID, 
             columnValueAsVariant, 
-            iteratorObj_, out rowObj2);
-           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(rowObj2, mSession)));
-           return (bool_val);
+            iterator, out row);
+           rowObj = (brirelia.com.IClosedTradeTableRow)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.ClosedTradeTableRow(row, mSession)));
+           return (found);
         }
     }
 }
