@@ -39,13 +39,7 @@ namespace brirelia.com
         {
             get
             {
-                System.Int32 var;
-
-
-                // Int32.MaxValue, 2147483647. The conversion leaves the value unchanged.
-                var = Convert.ToInt32(Int32.MaxValue);
-
-                return (var);
+                return Int32.MaxValue;
             }
         }
 
@@ -60,7 +54,7 @@ namespace brirelia.com
                     mCommands = new brirelia.com.Commands(mSession);
                 }
 
-                return (brirelia.com.ICommands)(mCommands);
+                return mCommands;
             }
         }
 
@@ -73,7 +67,7 @@ namespace brirelia.com
                     mOrders = new brirelia.com.Orders(mSession);
                 }
 
-                return (brirelia.com.IOrders)(mOrders);
+                return mOrders;
             }
         }
 
@@ -86,7 +80,7 @@ namespace brirelia.com
                     mPeg = new brirelia.com.Peg(mSession);
                 }
 
-                return (brirelia.com.IPeg)(mPeg);
+                return mPeg;
             }
         }
 
@@ -99,7 +93,7 @@ namespace brirelia.com
                     mSystemProperties = new brirelia.com.SystemProperties(mSession);
                 }
 
-                return (brirelia.com.ISystemProperties)(mSystemProperties);
+                return mSystemProperties;
             }
             
         }
@@ -113,7 +107,7 @@ namespace brirelia.com
                     mTIF = new brirelia.com.TIF(mSession);
                 }
 
-                return (brirelia.com.ITIF)(mTIF);
+                return mTIF;
             }
         }
 
@@ -125,7 +119,7 @@ namespace brirelia.com
                 {
                     mKeyType = new brirelia.com.KeyType(mSession);
                 }
-                return (brirelia.com.IKeyType)(mKeyType);
+                return mKeyType;
             }
 
         }
@@ -144,8 +138,7 @@ namespace brirelia.com
             // No native constants object stands behind this wrapper, so this always returns null.
             get
             {
-                object obj = null;
-                return (obj);
+                return null;
             }
         }
 
@@ -154,8 +147,7 @@ namespace brirelia.com
             get
             {
                 // Always null, for the same reason as NativeObj above.
-                brirelia.Constants obj = null;
-                return (obj);
+                return null;
             }
         }
         
@@ -165,9 +157,7 @@ namespace brirelia.com
         {
             get
             {
-            string string_val;
-            string_val = "B";
-            return (string_val);
+            return "B";
             }
         }
 
@@ -176,9 +166,7 @@ namespace brirelia.com
         {
             get
             {
-            string string_val;
-            string_val = "S";
-            return (string_val);
+            return "S";
             }
         }
     }

@@ -46,8 +46,7 @@ namespace brirelia.com
         {
             get
             {
-                string baSE_CRNCY = "BASE_CRNCY";
-                return baSE_CRNCY;
+                return "BASE_CRNCY";
             }
         }
 
@@ -55,8 +54,7 @@ namespace brirelia.com
         {
             get
             {
-                string baSE_UNIT_SIZE = "BASE_UNIT_SIZE";
-                return baSE_UNIT_SIZE;
+                return "BASE_UNIT_SIZE";
             }
         }
 
@@ -64,8 +62,7 @@ namespace brirelia.com
         {
             get
             {
-                string baSE_CRNCY_PRECISION = "BASE_CRNCY_PRECISION";
-                return baSE_CRNCY_PRECISION;
+                return "BASE_CRNCY_PRECISION";
             }
         }
 
@@ -73,8 +70,7 @@ namespace brirelia.com
         {
             get
             {
-                string baSE_CRNCY_SYMBOL = "BASE_CRNCY_SYMBOL";
-                return baSE_CRNCY_SYMBOL;
+                return "BASE_CRNCY_SYMBOL";
             }
         }
 
@@ -82,8 +78,7 @@ namespace brirelia.com
         {
             get
             {
-                string baSE_TIME_ZONE = "BASE_TIME_ZONE";
-                return baSE_TIME_ZONE;
+                return "BASE_TIME_ZONE";
             }
         }
 
@@ -91,8 +86,7 @@ namespace brirelia.com
         {
             get
             {
-                string cOND_DIST = "COND_DIST";
-                return cOND_DIST;
+                return "COND_DIST";
             }
         }
 
@@ -100,8 +94,7 @@ namespace brirelia.com
         {
             get
             {
-                string cOND_DIST_ENTRY = "COND_DIST_ENTRY";
-                return cOND_DIST_ENTRY;
+                return "COND_DIST_ENTRY";
             }
         }
 
@@ -113,8 +106,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_170";
-                return cP_;
+                return "CP_170";
             }
         }
 
@@ -122,8 +114,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_171";
-                return cP_;
+                return "CP_171";
             }
         }
 
@@ -131,8 +122,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_172";
-                return cP_;
+                return "CP_172";
             }
         }
 
@@ -140,8 +130,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_86";
-                return cP_;
+                return "CP_86";
             }
         }
 
@@ -149,8 +138,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_88";
-                return cP_;
+                return "CP_88";
             }
         }
 
@@ -158,8 +146,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_89";
-                return cP_;
+                return "CP_89";
             }
         }
 
@@ -167,8 +154,7 @@ namespace brirelia.com
         {
             get
             {
-                string cP_ = "CP_94";
-                return cP_;
+                return "CP_94";
             }
         }
 
@@ -176,8 +162,7 @@ namespace brirelia.com
         {
             get
             {
-                string eND_TRADING_DAY = "END_TRADING_DAY";
-                return eND_TRADING_DAY;
+                return "END_TRADING_DAY";
             }
         }
 
@@ -185,8 +170,7 @@ namespace brirelia.com
         {
             get
             {
-                string fORCE_PASSWORD_CHANGE = "FORCE_PASSWORD_CHANGE";
-                return fORCE_PASSWORD_CHANGE;
+                return "FORCE_PASSWORD_CHANGE";
             }
         }
 
@@ -194,8 +178,7 @@ namespace brirelia.com
         {
             get
             {
-                string mARKET_OPEN = "MARKET_OPEN";
-                return mARKET_OPEN;
+                return "MARKET_OPEN";
             }
         }
 
@@ -203,8 +186,7 @@ namespace brirelia.com
         {
             get
             {
-                string pEGGED_STOP_LIMIT_DISABLED = "PEGGED_STOP_LIMIT_DISABLED";
-                return pEGGED_STOP_LIMIT_DISABLED;
+                return "PEGGED_STOP_LIMIT_DISABLED";
             }
         }
 
@@ -212,8 +194,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_0";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_0";
             }
         }
 
@@ -221,8 +202,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_1";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_1";
             }
         }
 
@@ -230,8 +210,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_2";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_2";
             }
         }
 
@@ -239,8 +218,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_3";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_3";
             }
         }
 
@@ -248,8 +226,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_4";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_4";
             }
         }
 
@@ -257,8 +234,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_5";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_5";
             }
         }
 
@@ -266,8 +242,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_6";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_6";
             }
         }
 
@@ -275,8 +250,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_7";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_7";
             }
         }
 
@@ -284,8 +258,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_ = "QUERYDEPTH_8";
-                return qUERYDEPTH_;
+                return "QUERYDEPTH_8";
             }
         }
 
@@ -297,8 +270,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_H = "QUERYDEPTH_h2";
-                return qUERYDEPTH_H;
+                return "QUERYDEPTH_h2";
             }
         }
 
@@ -306,8 +278,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_H = "QUERYDEPTH_h3";
-                return qUERYDEPTH_H;
+                return "QUERYDEPTH_h3";
             }
         }
 
@@ -315,8 +286,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_H = "QUERYDEPTH_h4";
-                return qUERYDEPTH_H;
+                return "QUERYDEPTH_h4";
             }
         }
 
@@ -324,8 +294,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_H = "QUERYDEPTH_h6";
-                return qUERYDEPTH_H;
+                return "QUERYDEPTH_h6";
             }
         }
 
@@ -333,8 +302,7 @@ namespace brirelia.com
         {
             get
             {
-                string qUERYDEPTH_H = "QUERYDEPTH_h8";
-                return qUERYDEPTH_H;
+                return "QUERYDEPTH_h8";
             }
         }
 
@@ -342,8 +310,7 @@ namespace brirelia.com
         {
             get
             {
-                string sERVER_TIME_UTC = "SERVER_TIME_UTC";
-                return sERVER_TIME_UTC;
+                return "SERVER_TIME_UTC";
             }
         }
 
@@ -351,8 +318,7 @@ namespace brirelia.com
         {
             get
             {
-                string supportTickVolume = "SupportTickVolume";
-                return supportTickVolume;
+                return "SupportTickVolume";
             }
         }
 
@@ -360,8 +326,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_170";
-                return tP_;
+                return "TP_170";
             }
         }
 
@@ -369,8 +334,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_171";
-                return tP_;
+                return "TP_171";
             }
         }
 
@@ -378,8 +342,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_172";
-                return tP_;
+                return "TP_172";
             }
         }
 
@@ -387,8 +350,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_86";
-                return tP_;
+                return "TP_86";
             }
         }
 
@@ -396,8 +358,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_88";
-                return tP_;
+                return "TP_88";
             }
         }
 
@@ -405,8 +366,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_89";
-                return tP_;
+                return "TP_89";
             }
         }
 
@@ -414,8 +374,7 @@ namespace brirelia.com
         {
             get
             {
-                string tP_ = "TP_94";
-                return tP_;
+                return "TP_94";
             }
         }
 
@@ -423,8 +382,7 @@ namespace brirelia.com
         {
             get
             {
-                string tRAILING_DYNAMIC = "TRAILING_DYNAMIC";
-                return tRAILING_DYNAMIC;
+                return "TRAILING_DYNAMIC";
             }
         }
 
@@ -432,8 +390,7 @@ namespace brirelia.com
         {
             get
             {
-                string tRAILING_FLUCTUATE = "TRAILING_FLUCTUATE";
-                return tRAILING_FLUCTUATE;
+                return "TRAILING_FLUCTUATE";
             }
         }
 
@@ -441,8 +398,7 @@ namespace brirelia.com
         {
             get
             {
-                string tRAILING_FLUCTUATE_PTS_MAX = "TRAILING_FLUCTUATE_PTS_MAX";
-                return tRAILING_FLUCTUATE_PTS_MAX;
+                return "TRAILING_FLUCTUATE_PTS_MAX";
             }
         }
 
@@ -450,8 +406,7 @@ namespace brirelia.com
         {
             get
             {
-                string tRAILING_FLUCTUATE_PTS_MIN = "TRAILING_FLUCTUATE_PTS_MIN";
-                return tRAILING_FLUCTUATE_PTS_MIN;
+                return "TRAILING_FLUCTUATE_PTS_MIN";
             }
         }
     }
@@ -486,8 +441,7 @@ namespace brirelia.com
         {
             get
             {
-                string dAY = "DAY";
-                return dAY;
+                return "DAY";
             }
         }
 
@@ -495,8 +449,7 @@ namespace brirelia.com
         {
             get
             {
-                string fOK = "FOK";
-                return fOK;
+                return "FOK";
             }
         }
 
@@ -504,8 +457,7 @@ namespace brirelia.com
         {
             get
             {
-                string gTC = "GTC";
-                return gTC;
+                return "GTC";
             }
         }
 
@@ -513,8 +465,7 @@ namespace brirelia.com
         {
             get
             {
-                string iOC = "IOC";
-                return iOC;
+                return "IOC";
             }
         }
 
@@ -522,8 +473,7 @@ namespace brirelia.com
         {
             get
             {
-                string gTD = "GTD";
-                return gTD;
+                return "GTD";
             }
         }
     }
