@@ -12,9 +12,8 @@ namespace brirelia.com
 	public interface IOrderTable
 	{
 		/// <summary>
-		/// The members from here down to line 28 carry no DispId, so COM assigns their dispatch
-		/// IDs; adding or reordering them can change the IDs that late-bound clients resolved by
-		/// name.
+		/// The members below that carry no DispId get their dispatch IDs from COM; adding or
+		/// reordering them can change the IDs that late-bound clients resolved by name.
 		/// </summary>
 		[DispId(1610876168)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]

@@ -73,9 +73,9 @@ using System;
         /// </summary>
         public  brirelia.com.IRequest createOrderRequest(brirelia.com.IValueMap paramValueMapObj)
         {
-            brirelia.O2GValueMap netValuemapObj;
-            netValuemapObj = ((brirelia.com.ValueMap)(paramValueMapObj)).NativeObject;
-            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createOrderRequest(netValuemapObj), this.mSession))));
+            brirelia.O2GValueMap netValueMapObj;
+            netValueMapObj = ((brirelia.com.ValueMap)(paramValueMapObj)).NativeObject;
+            return ((brirelia.com.IRequest)(brirelia.com.Utils.CheckWrapperForNativeNull(new brirelia.com.Request(this.mNetObj.createOrderRequest(netValueMapObj), this.mSession))));
         }
         
         public  brirelia.com.IValueMap createValueMap()

@@ -6,24 +6,24 @@ namespace brirelia.com
     internal class SessionStatusListener : ComListener
     {
         private ISessionStatus mListener;
-        private O2GSession mSession;
+        private O2GSession mNetSession;
 
-        internal SessionStatusListener(ISessionStatus listener, O2GSession session)
+        internal SessionStatusListener(ISessionStatus listener, O2GSession netSession)
         {
             mListener = listener;
-            mSession = session;
+            mNetSession = netSession;
         }
 
         internal override void Attach()
         {
-            mSession.SessionStatusChanged += onSessionStatusChanged;
-            mSession.LoginFailed += onLoginFailed;
+            mNetSession.SessionStatusChanged += onSessionStatusChanged;
+            mNetSession.LoginFailed += onLoginFailed;
         }
 
         internal override void Detach()
         {
-            mSession.SessionStatusChanged -= onSessionStatusChanged;
-            mSession.LoginFailed -= onLoginFailed;
+            mNetSession.SessionStatusChanged -= onSessionStatusChanged;
+            mNetSession.LoginFailed -= onLoginFailed;
         }
 
         private void onSessionStatusChanged(object sender, SessionStatusEventArgs e)

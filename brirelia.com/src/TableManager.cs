@@ -20,15 +20,11 @@ namespace brirelia.com
 
         public object getTable(brirelia.com.TableType tableType) 
         {
-           object obj_val;
-           
            // The cast relies on TableType and O2GTableType sharing numeric values. WrapAsTable
            // chooses the wrapper class that fits the native table.
-           obj_val = brirelia.com.TableConverter.WrapAsTable(
+           return brirelia.com.TableConverter.WrapAsTable(
                 mNetObj.getTable((brirelia.O2GTableType)tableType), 
                 mSession);
-
-            return (obj_val);
         }
 
 
@@ -62,12 +58,8 @@ namespace brirelia.com
         // brirelia.com.ITableManager implementation
         public brirelia.com.TableManagerStatus getStatus()
         {
-            brirelia.com.TableManagerStatus return_val;
-            
             // Same rule as above: TableManagerStatus values must mirror the native status values.
-            return_val = (brirelia.com.TableManagerStatus)mNetObj.getStatus();
-
-            return (return_val);
+            return (brirelia.com.TableManagerStatus)mNetObj.getStatus();
         }
         public void lockUpdates()
         {

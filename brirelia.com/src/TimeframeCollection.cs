@@ -54,10 +54,8 @@ namespace brirelia.com
         {
             get
             {
-            int int_val;
             // Read from the native collection on each access rather than cached.
-            int_val = mNetObj.Count;
-            return (int_val);
+            return mNetObj.Count;
             }
             
         }

@@ -60,20 +60,20 @@ namespace brirelia.com
         /// </summary>
         public int getMinQuantity(String paramInstrument, IAccountRow paramAccountRowObj)
         {
-            O2GAccountRow paramAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
-            return mNetObj.getMinQuantity(paramInstrument, paramAccountRow);
+            O2GAccountRow netAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
+            return mNetObj.getMinQuantity(paramInstrument, netAccountRow);
         }
 
         public int getMaxQuantity(String paramInstrument, IAccountRow paramAccountRowObj)
         {
-            O2GAccountRow paramAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
-            return mNetObj.getMaxQuantity(paramInstrument, paramAccountRow);
+            O2GAccountRow netAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
+            return mNetObj.getMaxQuantity(paramInstrument, netAccountRow);
         }
 
         public int getBaseUnitSize(String paramInstrument, IAccountRow paramAccountRowObj)
         {
-            O2GAccountRow paramAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
-            return mNetObj.getBaseUnitSize(paramInstrument, paramAccountRow);
+            O2GAccountRow netAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
+            return mNetObj.getBaseUnitSize(paramInstrument, netAccountRow);
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace brirelia.com
         /// </summary>
         public Double getMMR(String paramInstrument, IAccountRow paramAccountRowObj)
         {
-            O2GAccountRow paramAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
-            return mNetObj.getMMR(paramInstrument, paramAccountRow);
+            O2GAccountRow netAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
+            return mNetObj.getMMR(paramInstrument, netAccountRow);
         }
 
         /// <summary>
@@ -112,8 +112,8 @@ namespace brirelia.com
         /// </summary>
         public Boolean getMargins(String paramInstrument, IAccountRow paramAccountRowObj, ref Double paramMMR, ref Double paramEMR, ref Double paramLMR)
         {
-            O2GAccountRow paramAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
-            return mNetObj.getMargins(paramInstrument, paramAccountRow, ref paramMMR, ref paramEMR, ref paramLMR);
+            O2GAccountRow netAccountRow = ((AccountRow)paramAccountRowObj).NativeObject;
+            return mNetObj.getMargins(paramInstrument, netAccountRow, ref paramMMR, ref paramEMR, ref paramLMR);
         }
     }
 }

@@ -40,13 +40,9 @@ namespace brirelia.com
             this.mNetObj.setString((brirelia.O2GRequestParamsEnum)paramName, paramValue);
         }
         
-        /// <summary>
-        /// The cast to double is a no-op kept from the generated pattern; the value reaches the
-        /// native setter unchanged.
-        /// </summary>
         public  void setDouble(brirelia.com.RequestParamsEnum paramName, double paramValue)
         {
-            this.mNetObj.setDouble((brirelia.O2GRequestParamsEnum)paramName, ((double)(paramValue)));
+            this.mNetObj.setDouble((brirelia.O2GRequestParamsEnum)paramName, paramValue);
         }
         
         public  void setInt(brirelia.com.RequestParamsEnum paramName, int paramValue)

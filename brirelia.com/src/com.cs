@@ -2,7 +2,6 @@
 
 using System;
 using System.Timers;
-using SortedList = System.Collections.Specialized.ListDictionary;
 using System.Runtime.InteropServices;
 using System.Collections;
 using System.Collections.Generic;
