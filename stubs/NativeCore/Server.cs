@@ -325,9 +325,9 @@ internal sealed class Server
         }
     }
 
-    private static string Missing(CoreMap m, params int[] names)
+    private static string Missing(CoreMap m, params int[] parameters)
     {
-        foreach (int p in names)
+        foreach (int p in parameters)
             if (!m.Has(p))
                 return ParamNames[p] + " is missing";
         return null;

@@ -7,13 +7,13 @@ using P = brirelia.O2GRequestParamsEnum;
 namespace Brirelia.Tests
 {
     /// <summary>
-    /// O2GSession on the stand-in server, as a .NET caller uses it: the jobs through its events, then
-    /// the rules and error paths that the COM tests don't take.
+    /// O2GSession on the stand-in server, as a .NET caller uses it: login, trading and logout
+    /// through its events, then the rules and error paths that the COM tests don't take.
     /// </summary>
     public class O2GSessionTests
     {
         [Fact]
-        public void Jobs_RunThroughTheSessionAndItsEvents()
+        public void LoginTradingAndLogout_RunThroughTheSessionAndItsEvents()
         {
             using (O2GSession session = new O2GSession())
             {
